@@ -1,16 +1,42 @@
 using System;
+using System.Configuration;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
-using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
-public partial class mirorel_xhfc_tpbdbt : System.Web.UI.Page
+public partial class mirorel_xhfc_tpbdbt_ht : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
 
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string str;
+        string a;
+        a = TextBox1.Text;
+        str = "文件上传成功：";
+
+        string constr = System.Configuration.ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
+        SqlConnection con = new SqlConnection(constr);
+        con.Open();
+
+       
+
+        str = str + "[" + a + "]";
+        Label5.Visible = true;
+        Label5.Text = str;
+
+        string sql = "insert into xhfc_tpbdbt(title) values(@title)";
+        SqlCommand com = new SqlCommand(sql, con);
+        com.Parameters.AddWithValue("@title", a);
+        com.ExecuteNonQuery();
+        con.Close();
+
+        Response.Redirect("mirorel_xhfc_tpbdbt_ht.aspx");
     }
 }
