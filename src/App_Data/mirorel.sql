@@ -1,0 +1,33 @@
+-- The site's tables (columns in the order the pages read them) and the data a new site needs.
+create table htgl (name nvarchar(50), mm nvarchar(50));
+create table sy_tztg (id nvarchar(200), time nvarchar(50), title nvarchar(200), ly nvarchar(100));
+create table sy_xhxw (id nvarchar(200), time nvarchar(50), title nvarchar(200), ly nvarchar(100));
+create table sy_kpzs (id nvarchar(200), time nvarchar(50), title nvarchar(200), ly nvarchar(100));
+create table sy_cwlsh (image nvarchar(200), id nvarchar(200));
+create table sy_xhfc (ImageName nvarchar(200), ImageId nvarchar(200));
+create table xhfc_tpbdbt (title nvarchar(200));
+create table xhfc_tpbdtp (imageId nvarchar(200), title nvarchar(200), imagename nvarchar(200));
+create table xhfc_ryjlbt (title nvarchar(200));
+create table xhfc_ryjltp (Image nvarchar(200));
+create table xhjj_wd (name nvarchar(50), dizhi nvarchar(200));
+create table xhzc_wd (name nvarchar(50), time nvarchar(50), dizhi nvarchar(200));
+create table fzjg_wd (name nvarchar(50), dizhi nvarchar(200));
+create table fzjg_yx (seed int identity(1,1) primary key, jieshu nvarchar(50), time nvarchar(50), didian nvarchar(200), dizhi nvarchar(200));
+create table fzjg_yaox (seed int identity(1,1) primary key, jieshu nvarchar(50), time nvarchar(50), didian nvarchar(200), dizhi nvarchar(200));
+create table fzjg_fy (seed int identity(1,1) primary key, jieshu nvarchar(50), time nvarchar(50), didian nvarchar(200), dizhi nvarchar(200));
+create table fzjg_nm (seed int identity(1,1) primary key, jieshu nvarchar(50), time nvarchar(50), didian nvarchar(200), dizhi nvarchar(200));
+create table fzjg_jc (seed int identity(1,1) primary key, jieshu nvarchar(50), time nvarchar(50), didian nvarchar(200), dizhi nvarchar(200));
+create table xhtx_qkh (time nvarchar(50), fmimage nvarchar(200), name nvarchar(200));
+create table xhtx_qkml (time nvarchar(50), no int, title nvarchar(200), nrdizhi nvarchar(200));
+create table xshd_neirong (id int identity(1,1) primary key, title nvarchar(200), nr nvarchar(200), date nvarchar(50));
+create table zzgj (id nvarchar(200), idi nvarchar(200), title nvarchar(200), time nvarchar(50), dd nvarchar(200), titlei nvarchar(200), timei nvarchar(50), ddi nvarchar(200));
+
+insert into htgl(name,mm) values(N'管理员', N'mirorel');
+insert into xhjj_wd(name,dizhi) values('xhjj', 'xhjj/xhjj.mht');
+insert into xhzc_wd(name,time,dizhi) values('xhzc', N'2026年1月1日', 'xhzc/xhzc.mht');
+insert into xhzc_wd(name,dizhi) values('lssz', 'xhzc/lssz.mht');
+insert into fzjg_wd(name,dizhi) values('yaox_gzzz', 'fzjg/yaox/yaox_gzzz.mht');
+insert into fzjg_wd(name,dizhi) values('yx_gzzz', 'fzjg/yx/yx_gzzz.mht');
+insert into fzjg_wd(name,dizhi) values('fy_gzzz', 'fzjg/fy/fy_gzzz.mht');
+insert into fzjg_wd(name,dizhi) values('fy_zjjs', 'fzjg/fy/fy_zjjs.mht');
+insert into sy_xhfc(ImageName,ImageId) values(N'协会风采', 'sy/xhfc/image/blank.gif');

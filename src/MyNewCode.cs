@@ -1,0 +1,2 @@
+// The pages import this namespace and call nothing in it.
+namespace MyNewCode { }
