@@ -83,7 +83,8 @@ public sealed class Site : IDisposable
 
     public void Dispose()
     {
-        try { host.Kill(true); host.WaitForExit(); } catch (InvalidOperationException) { }
+        Process.Start("kill", "-TERM " + host.Id).WaitForExit();
+        if (!host.WaitForExit(10000)) host.Kill(true);
         Directory.Delete(temp, true);
     }
 }
