@@ -6,9 +6,9 @@
 <asp:FileUpload ID="FileUpload1" runat="server" />
 <asp:Button ID="Button1" runat="server" Text="上传" OnClick="Button1_Click" />
 <asp:Label ID="Label5" runat="server" Visible="false" />
-<asp:SqlDataSource ID="SqlDataSource2" runat="server" ConnectionString="<%$ ConnectionStrings:mirorelConnectionString %>" SelectCommand="select ImageId, title, imagename from xhfc_tpbdtp" DeleteCommand="delete from xhfc_tpbdtp where imageId=@ImageId" />
-<asp:GridView ID="GridView1" runat="server" DataSourceID="SqlDataSource2" DataKeyNames="ImageId" AutoGenerateColumns="false" OnRowCommand="GridView1_RowCommand">
-<Columns><asp:ImageField DataImageUrlField="ImageId" /><asp:BoundField DataField="title" /><asp:BoundField DataField="imagename" />
+<asp:SqlDataSource ID="SqlDataSource2" runat="server" ConnectionString="<%$ ConnectionStrings:mirorelConnectionString %>" SelectCommand="select imageId, title, imagename from xhfc_tpbdtp" DeleteCommand="delete from xhfc_tpbdtp where imageId=@ImageId" />
+<asp:GridView ID="GridView1" runat="server" DataSourceID="SqlDataSource2" DataKeyNames="ImageId" AutoGenerateColumns="false" ShowHeader="false" OnRowCommand="GridView1_RowCommand">
+<Columns><asp:ImageField DataImageUrlField="imageId" /><asp:BoundField DataField="title" /><asp:BoundField DataField="imagename" />
 <asp:TemplateField><ItemTemplate><asp:LinkButton runat="server" CommandName="Delete" Text="删除" /></ItemTemplate></asp:TemplateField></Columns>
 </asp:GridView>
 </asp:Content>

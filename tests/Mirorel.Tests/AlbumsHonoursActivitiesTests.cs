@@ -40,7 +40,7 @@ public class AlbumsHonoursActivitiesTests
         string title = "学术活动" + u, doc = $"hd{u}.mht";
         AddActivity(title, doc);
         var list = b.Get("mirorel-xshd.aspx");
-        Assert.Contains($">{title}</a></td><td>2010-03-07</td>", list.Html);
+        Assert.Contains($">{title}</a> 2010-03-07<br", list.Html);
         var page = b.Get(Href(list, title));
         Assert.Equal("xshd/" + doc, page.Src("iframe1"));
         Assert.Equal(title, page.Value("Label1"));
