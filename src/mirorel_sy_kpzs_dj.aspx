@@ -1,0 +1,7 @@
+<%@ Page Language="C#" MasterPageFile="Site.master" AutoEventWireup="true" CodeBehind="mirorel_sy_kpzs_dj.aspx.cs" Inherits="mirorel_sy_kpzs_dj" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<asp:TextBox ID="TextBox1" runat="server" ReadOnly="True" />
+时间<asp:TextBox ID="TextBox2" runat="server" ReadOnly="True" />
+来源<asp:TextBox ID="TextBox3" runat="server" ReadOnly="True" />
+<iframe id="qwe" runat="server" width="100%" height="600"></iframe>
+</asp:Content>
