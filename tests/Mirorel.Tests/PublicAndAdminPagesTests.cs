@@ -59,9 +59,7 @@ public class PublicAndAdminPagesTests
         var council = b.ClickImage(home, Regex.Match(picture, @"name=""([^""]*)""").Groups[1].Value);
         Assert.Equal("/mirorel_sy_cwlsh.aspx?id=h2.mht", council.Url.PathAndQuery);
 
-        WebPage journal = null;
-        var missing = Record.Exception(() => journal = b.Click(home, "Button1")); // 404 until the journal pages exist
-        Assert.Contains("/mirorel-xhtx4.aspx", journal?.Url.AbsolutePath ?? missing.Message);
+        Assert.EndsWith("/mirorel-xhtx4.aspx", b.Click(home, "Button1").Url.AbsolutePath);
     }
 
     void ListAndRead(string k)
