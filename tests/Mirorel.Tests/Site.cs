@@ -105,7 +105,7 @@ public sealed class Browser
 
     /// <summary>Clicks a submit button (its ID, e.g. "Button1"); fields are set by control ID; files go to file inputs by ID.</summary>
     public WebPage Click(WebPage page, string button, Dictionary<string, string> fields = null, Dictionary<string, (string name, byte[] data)> files = null)
-        => Submit(page, page.Name(button), "", button, fields, files);
+        => Submit(page, page.Name(button), "", "", fields, files);
 
     /// <summary>Clicks an image button (its ID); the click lands at (1,1).</summary>
     public WebPage ClickImage(WebPage page, string id)
@@ -134,7 +134,7 @@ public sealed class Browser
                 var options = Regex.Matches(m.Groups[3].Value, @"<option\b([^>]*)>").Select(o => WebPage.Attrs(o.Groups[1].Value)).ToList();
                 value = (options.FirstOrDefault(o => o.ContainsKey("selected")) ?? options.FirstOrDefault())?.GetValueOrDefault("value") ?? "";
             }
-            else if (m.Groups[1].Value == "textarea") value = WebHtml(m.Groups[3].Value);
+            else if (m.Groups[1].Value == "textarea") value = WebUtility.HtmlDecode(m.Groups[3].Value);
             if (name == "__EVENTTARGET") value = target;
             if (name == "__EVENTARGUMENT") value = argument;
             if (type == "file")
@@ -158,8 +158,6 @@ public sealed class Browser
         part.Headers.ContentDisposition = new("form-data") { Name = $"\"{name}\"", FileName = file == null ? null : $"\"{file}\"" };
         form.Add(part);
     }
-
-    static string WebHtml(string s) => WebUtility.HtmlDecode(s);
 
     WebPage Send(HttpRequestMessage request)
     {
