@@ -20,10 +20,6 @@ public class AlbumsHonoursActivitiesTests
     static string Href(WebPage p, string text) =>
         WebUtility.HtmlDecode(Regex.Match(p.Html, $@"href=""([^""]*)""[^>]*>{Regex.Escape(text)}</a>").Groups[1].Value);
 
-    /// <summary>The post-back target of the first link after text (a row's delete link).</summary>
-    static string LinkAfter(WebPage p, string text) =>
-        Regex.Match(p.Html, Regex.Escape(text) + @".*?__doPostBack\((?:&#39;|')([^&']*)", RegexOptions.Singleline).Groups[1].Value;
-
     WebPage AddTitle(string page, string title) => b.Click(b.Get(page), "Button1", new() { ["TextBox1"] = title });
 
     WebPage AddPhoto(string album, string name, string file) =>
@@ -101,7 +97,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains($"src=\"xhfc/image/{file}\"", photos.Html);
         Assert.Contains("照片丙" + u, photos.Html);
         admin = b.Get("ImageLinkAdminPage.aspx");
-        admin = b.PostBack(admin, LinkAfter(admin, file));
+        admin = b.PostBack(admin, admin.RowTarget(file));
         Assert.DoesNotContain(file, admin.Html);
         Assert.False(Saved("xhfc/image/" + file));
         Assert.Empty(site.Sql("select * from xhfc_tpbdtp where imageId=@p0", "xhfc/image/" + file));
@@ -126,7 +122,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains($"src=\"xhfc/image/{file}\"", b.Get("mirorel-xhfc-ryjltp.aspx").Html);
         var admin = b.Get("mirorel_xhfc_ryjltp_ht.aspx");
         Assert.Contains($"src=\"xhfc/image/{file}\"", admin.Html);
-        admin = b.PostBack(admin, LinkAfter(admin, file));
+        admin = b.PostBack(admin, admin.RowTarget(file));
         Assert.DoesNotContain(file, admin.Html);
         Assert.False(Saved("xhfc/image/" + file));
         Assert.Empty(site.Sql("select * from xhfc_ryjltp where Image=@p0", "xhfc/image/" + file));

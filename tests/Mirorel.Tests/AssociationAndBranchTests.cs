@@ -72,10 +72,10 @@ public class AssociationAndBranchTests
         foreach (var n in new[] { "1", "2" })
             site.Sql("insert into zzgj values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)", $"i6a{n}.mht", $"i6b{n}.mht", $"i6构架{n}", $"时间{n}", $"地点{n}", $"下属{n}", $"时间i{n}", $"地点i{n}");
         var list = b.Get("mirorel_zzgj_t.aspx");
-        var page = b.PostBack(list, Link(list, "i6构架1"));
+        var page = b.PostBack(list, list.RowTarget("i6构架1"));
         Assert.EndsWith("/mirorel_zzgj.aspx", page.Url.AbsolutePath);
         Shows("1");
-        page = b.PostBack(page, Link(page, "i6构架2"));
+        page = b.PostBack(page, page.RowTarget("i6构架2"));
         Shows("2");
 
         void Shows(string n)
@@ -86,9 +86,6 @@ public class AssociationAndBranchTests
             for (var i = 0; i < 6; i++) Assert.Equal(values[i], page.Value($"TextBox{i + 1}"));
         }
     }
-
-    static string Link(WebPage page, string text) =>
-        Regex.Match(page.Html, $@"__doPostBack\((?:&#39;|')([^&']*)(?:&#39;|')[^>]*>{text}<").Groups[1].Value;
 
     [Fact] // job 27
     public void IntroIsReplaced() => Replace("mirorel_xhjj_ht.aspx", "Button3", "FileUpload1", "xhjj/", "xhjj", "xhjj_wd");

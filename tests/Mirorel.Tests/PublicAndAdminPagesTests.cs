@@ -21,18 +21,10 @@ public class PublicAndAdminPagesTests
     static WebPage Council(Browser b, string picture, string document) =>
         b.Click(b.Get("mirorel_sy_cwlsh_ht.aspx"), "Button1", null, new() { ["FileUpload1"] = (picture, Bytes("png")), ["FileUpload2"] = (document, Bytes("doc " + document)) });
 
-    /// <summary>The post-back target of the link in the table row that shows text.</summary>
-    static string Target(WebPage page, string text)
-    {
-        var row = Regex.Matches(page.Html, @"<tr[^>]*>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).FirstOrDefault(r => r.Value.Contains(text));
-        Assert.True(row != null, $"{text} is not listed on {page.Url}");
-        return Regex.Match(row.Value, @"__doPostBack\((?:&#39;|')([^&']*)").Groups[1].Value;
-    }
-
     /// <summary>Clicks title on a list; the item's page shows its document, title, time and source.</summary>
     void Reads(Browser b, WebPage list, string k, string file, string title, string time)
     {
-        var page = b.PostBack(list, Target(list, title));
+        var page = b.PostBack(list, list.RowTarget(title));
         Assert.EndsWith($"/mirorel_sy_{k}_dj.aspx", page.Url.AbsolutePath);
         var src = page.Src(k == "tztg" ? "ContentFrame" : "qwe");
         Assert.Equal($"sy/{k}/{file}", src);
@@ -115,7 +107,7 @@ public class PublicAndAdminPagesTests
         Assert.Contains("文件已存在，请重新上传！", Publish(b, k, file, title, "2026-04-01").Alerts);
         Assert.Contains(title, b.Get($"mirorel_sy_{k}_more.aspx").Html);
 
-        Assert.DoesNotContain(file, b.PostBack(page, Target(page, file)).Html);
+        Assert.DoesNotContain(file, b.PostBack(page, page.RowTarget(file)).Html);
         Assert.Empty(site.Sql($"select id from sy_{k} where id = @p0", file));
         Assert.False(Saved($"sy/{k}/{file}"));
         Assert.DoesNotContain(title, b.Get($"mirorel_sy_{k}_more.aspx").Html);
@@ -133,7 +125,7 @@ public class PublicAndAdminPagesTests
         Assert.True(Saved("sy/cwlsh/image/c21.png") && Saved("sy/cwlsh/id/c21.mht"));
         Assert.Contains("src=\"sy/cwlsh/image/c21.png\"", b.Get("mirorel_sy.aspx").Html);
 
-        b.PostBack(page, Target(page, "c21.mht"));
+        b.PostBack(page, page.RowTarget("c21.mht"));
         Assert.Empty(site.Sql("select id from sy_cwlsh where id = 'c21.mht'"));
         Assert.False(Saved("sy/cwlsh/image/c21.png") || Saved("sy/cwlsh/id/c21.mht"));
         Assert.DoesNotContain("c21.png", b.Get("mirorel_sy.aspx").Html);
@@ -150,7 +142,7 @@ public class PublicAndAdminPagesTests
         Assert.Contains("'sy/xhfc/image/s22.png'", home);
         Assert.Contains("'PhotoListPage.aspx?Title=幻灯相册22'", home);
 
-        b.PostBack(page, Target(page, "s22.png"));
+        b.PostBack(page, page.RowTarget("s22.png"));
         Assert.Empty(site.Sql("select ImageId from sy_xhfc where ImageId = 'sy/xhfc/image/s22.png'"));
         Assert.False(Saved("sy/xhfc/image/s22.png"));
         Assert.DoesNotContain("s22.png", b.Get("mirorel_sy.aspx").Html);

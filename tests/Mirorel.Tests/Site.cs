@@ -197,6 +197,14 @@ public sealed class WebPage
     /// <summary>The targets of __doPostBack calls on the page, in document order.</summary>
     public List<string> PostBackTargets => Regex.Matches(Html, @"__doPostBack\(&#39;([^&]*)&#39;|__doPostBack\('([^']*)'").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToList();
 
+    /// <summary>The post-back target of the (first) link in the table row that shows text.</summary>
+    public string RowTarget(string text)
+    {
+        var row = Regex.Matches(Html, @"<tr[^>]*>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).FirstOrDefault(r => r.Value.Contains(text));
+        Assert.True(row != null, $"{text} is not listed on {Url}");
+        return Regex.Match(row.Value, @"__doPostBack\((?:&#39;|')([^&']*)").Groups[1].Value;
+    }
+
     /// <summary>The src of the element whose ID ends with id (frames).</summary>
     public string Src(string id)
     {
