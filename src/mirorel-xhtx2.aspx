@@ -5,7 +5,7 @@
 <SelectParameters><asp:QueryStringParameter Name="time" QueryStringField="time" /></SelectParameters>
 </asp:SqlDataSource>
 <asp:Repeater runat="server" DataSourceID="SqlDataSource2"><ItemTemplate>
-<p><a href="mirorel-xhtx3.aspx?nrdizhi=<%# Server.UrlEncode(Eval("nrdizhi").ToString()) %>"><%# Eval("title") %></a></p>
+<p><a href="mirorel-xhtx3.aspx?nrdizhi=<%# Uri.EscapeDataString(Eval("nrdizhi").ToString()) %>"><%# Eval("title") %></a></p>
 </ItemTemplate></asp:Repeater>
 <asp:Button ID="Button1" runat="server" Text="返回" OnClick="Button1_Click" />
 </asp:Content>

@@ -2,6 +2,6 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:mirorelConnectionString %>" SelectCommand="select title from xhfc_tpbdbt" />
 <asp:Repeater runat="server" DataSourceID="SqlDataSource1"><ItemTemplate>
-<a href="PhotoListPage.aspx?Title=<%# HttpUtility.UrlEncode(Eval("title").ToString()) %>"><%# Eval("title") %></a><br />
+<a href="PhotoListPage.aspx?Title=<%# Uri.EscapeDataString(Eval("title").ToString()) %>"><%# Eval("title") %></a><br />
 </ItemTemplate></asp:Repeater>
 </asp:Content>

@@ -127,6 +127,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
 
         for (int i = 0; i < 10; i++)
         {
+            fffmm = "";
 
 
             string connstr6 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;

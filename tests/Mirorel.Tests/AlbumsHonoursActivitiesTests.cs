@@ -46,7 +46,7 @@ public class AlbumsHonoursActivitiesTests
     [Fact] // job 14
     public void AlbumListOpensOnlyThatAlbumsPhotos()
     {
-        string album = "相册甲" + u, other = "相册乙" + u;
+        string album = "2031 相册甲" + u, other = "相册乙" + u;
         AddTitle("mirorel_xhfc_tpbdbt_ht.aspx", album);
         AddTitle("mirorel_xhfc_tpbdbt_ht.aspx", other);
         AddPhoto(album, "照片甲" + u, $"a{u}.png");

@@ -44,6 +44,7 @@ public class AssociationAndBranchTests
         MemberList("fy", "MemberFrame", "妇幼", true);
         MemberList("yaox", "my", "药学", true);
         MemberList("nm", "my", "农牧", false);
+        Assert.Contains("<a href=\"mirorel_fzjg_nm_md.aspx\">农牧专业委员会名单</a>", b.Get("mirorel_sy.aspx").Html);
         MemberList("jc", "my", "检测", false);
     }
 

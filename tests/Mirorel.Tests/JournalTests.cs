@@ -38,7 +38,7 @@ public class JournalTests
         var list = b.Get("mirorel-xhtx4.aspx");
         Assert.Contains("src=\"xhtx/j12c.jpg\"", list.Html);
         Assert.Contains("样例期刊(第312期)", list.Html);
-        var cover = b.Get(Link(list, @"mirorel_xhtx\.aspx\?fmimage=xhtx%2fj12c"));
+        var cover = b.Get(Link(list, @"mirorel_xhtx\.aspx\?fmimage=xhtx%2Fj12c"));
         Assert.Equal("2031-3", cover.Value("Label1"));
         Assert.Equal("xhtx/j12c.jpg", cover.Src("ImageButton1"));
         var contents = b.ClickImage(cover, "ImageButton1");
@@ -108,5 +108,10 @@ public class JournalTests
             site.Sql("select no, title, nrdizhi from xhtx_qkml where time='2033-8' order by no").Select(r => string.Join(" ", r)));
         Assert.False(File.Exists(Path.Combine(site.Root, "xhtx", "j33b.mht")));
         Assert.Equal("new article", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j33x.mht")));
+
+        // a file beside an empty position deletes no earlier article's document
+        b.Click(page, "Button2", new() { ["TextBox3"] = "第三篇" }, new() { ["File4"] = ("j33y.mht", Bytes("third")) });
+        Assert.Equal("article j33a.mht", b.Get("xhtx/j33a.mht").Html);
+        Assert.Equal("new article", b.Get("xhtx/j33x.mht").Html);
     }
 }
