@@ -36,11 +36,16 @@ public partial class ImageLinkAdminPage : System.Web.UI.Page
 
         char[] parms = new char[] { Convert.ToChar("\\") };
         splitpath = fileFullName.Split(parms);
-        FileType = splitpath[splitpath.Length - 1];
+        FileType = System.IO.Path.GetFileName(splitpath[splitpath.Length - 1]);
         if (FileUpload1.HasFile == false)
         {
 
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('无文件，请选择上传文件！')", true);
+            return;
+        }
+        else if (Array.IndexOf(new string[] { "jpg", "jpeg", "gif", "bmp", "png" }, FileType.Substring(FileType.LastIndexOf(".") + 1).ToLower()) < 0)
+        {
+            ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
             return;
         }
         else if (System.IO.File.Exists(Server.MapPath(wailian) + FileType))

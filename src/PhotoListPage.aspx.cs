@@ -14,6 +14,6 @@ public partial class PhotoListPage : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         QueryTitle = Request.QueryString["Title"];
-        Label1.Text = QueryTitle;
+        Label1.Text = HttpUtility.HtmlEncode(QueryTitle);
     }
 }

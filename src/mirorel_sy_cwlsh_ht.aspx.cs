@@ -15,8 +15,13 @@ public partial class mirorel_sy_cwlsh_ht : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string filename = FileUpload1.PostedFile.FileName.Substring(FileUpload1.PostedFile.FileName.LastIndexOf("\\") + 1);
-        string id = FileUpload2.PostedFile.FileName.Substring(FileUpload2.PostedFile.FileName.LastIndexOf("\\") + 1);
+        string filename = System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName.Substring(FileUpload1.PostedFile.FileName.LastIndexOf("\\") + 1));
+        string id = System.IO.Path.GetFileName(FileUpload2.PostedFile.FileName.Substring(FileUpload2.PostedFile.FileName.LastIndexOf("\\") + 1));
+        if (Array.IndexOf(new string[] { "jpg", "jpeg", "gif", "bmp", "png" }, filename.Substring(filename.LastIndexOf(".") + 1).ToLower()) < 0 || id.Substring(id.LastIndexOf(".") + 1) != "mht")
+        {
+            ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
+            return;
+        }
         if (System.IO.File.Exists(Server.MapPath("sy/cwlsh/image/")+filename) ||System.IO.File.Exists(Server.MapPath("sy/cwlsh/id/") + id))
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件已存在， 请重新上传文件！')", true);
@@ -33,8 +38,8 @@ public partial class mirorel_sy_cwlsh_ht : System.Web.UI.Page
         SqlCommand sqlcom = new SqlCommand(strSQL, con);
         sqlcom.Parameters.AddWithValue("@image", imagepath);
         sqlcom.Parameters.AddWithValue("@id", id);
-        sqlcom.ExecuteNonQuery();
-        con.Close();
+        try { sqlcom.ExecuteNonQuery(); }
+        finally { con.Close(); }
 
         Response.Redirect("mirorel_sy_cwlsh_ht.aspx");
     }

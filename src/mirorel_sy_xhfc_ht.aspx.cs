@@ -24,7 +24,12 @@ public partial class mirorel_sy_xhfc_ht : System.Web.UI.Page
         string fileFullName=file.FileName;
         string[] splitpath;
         splitpath = fileFullName.Split(parms);
-        FileType = splitpath[splitpath.Length - 1];
+        FileType = System.IO.Path.GetFileName(splitpath[splitpath.Length - 1]);
+        if (Array.IndexOf(new string[] { "jpg", "jpeg", "gif", "bmp", "png" }, FileType.Substring(FileType.LastIndexOf(".") + 1).ToLower()) < 0)
+        {
+            ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
+            return;
+        }
         if (System.IO.File.Exists(Server.MapPath(impath) + FileType))
         {
 
@@ -42,8 +47,8 @@ public partial class mirorel_sy_xhfc_ht : System.Web.UI.Page
         SqlCommand sqlcom = new SqlCommand(strSQL, con);
         sqlcom.Parameters.AddWithValue("@ImageName", DropDownList1.Text);
         sqlcom.Parameters.AddWithValue("@ImageId", path);
-        sqlcom.ExecuteNonQuery();
-        con.Close();
+        try { sqlcom.ExecuteNonQuery(); }
+        finally { con.Close(); }
 
         Response.Redirect("mirorel_sy_xhfc_ht.aspx");
 

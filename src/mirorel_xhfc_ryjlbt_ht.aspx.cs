@@ -32,8 +32,8 @@ public partial class mirorel_xhfc_ryjlbt_ht : System.Web.UI.Page
         string sql = "insert into xhfc_ryjlbt(title) values(@title)";
         SqlCommand com = new SqlCommand(sql, con);
         com.Parameters.AddWithValue("@title", a);
-        com.ExecuteNonQuery();
-        con.Close();
+        try { com.ExecuteNonQuery(); }
+        finally { con.Close(); }
         Response.Redirect("mirorel_xhfc_ryjlbt_ht.aspx");
     }
     protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)

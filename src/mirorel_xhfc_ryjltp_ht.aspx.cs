@@ -27,11 +27,18 @@ public partial class mirorel_xhfc_ryjltp_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (!FileUpload1.HasFile)
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('无文件，请选择上传文件！')", true);
+            conn.Close();
+            return;
+        }
+        else if (Array.IndexOf(new string[] { "jpg", "jpeg", "gif", "bmp", "png" }, fullfilename.Substring(fullfilename.LastIndexOf(".") + 1).ToLower()) < 0)
+        {
+            ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
+            conn.Close();
             return;
         }
         else
@@ -42,6 +49,7 @@ public partial class mirorel_xhfc_ryjltp_ht : System.Web.UI.Page
                 strMesExist = strMesExist + "[" + fullfilename + "]";
                 Label5.Visible = true;
                 Label5.Text = strMesExist;
+                conn.Close();
                 return;
             }
             else

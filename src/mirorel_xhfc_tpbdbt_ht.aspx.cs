@@ -34,8 +34,8 @@ public partial class mirorel_xhfc_tpbdbt_ht : System.Web.UI.Page
         string sql = "insert into xhfc_tpbdbt(title) values(@title)";
         SqlCommand com = new SqlCommand(sql, con);
         com.Parameters.AddWithValue("@title", a);
-        com.ExecuteNonQuery();
-        con.Close();
+        try { com.ExecuteNonQuery(); }
+        finally { con.Close(); }
 
         Response.Redirect("mirorel_xhfc_tpbdbt_ht.aspx");
     }

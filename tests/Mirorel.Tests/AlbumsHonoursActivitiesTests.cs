@@ -57,6 +57,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains("照片甲" + u, photos.Html);
         Assert.DoesNotContain($"b{u}.png", photos.Html);
         Assert.DoesNotContain("照片乙" + u, photos.Html);
+        Assert.Contains("相册&lt;丁&gt;", b.Get("PhotoListPage.aspx?Title=" + Uri.EscapeDataString("相册<丁>")).Html);
     }
 
     [Fact] // job 15
@@ -90,7 +91,8 @@ public class AlbumsHonoursActivitiesTests
         AddTitle("mirorel_xhfc_tpbdbt_ht.aspx", album);
         var admin = b.Get("ImageLinkAdminPage.aspx");
         Assert.Contains("无文件，请选择上传文件！", b.Click(admin, "Button1", new() { ["DropDownList1"] = album }).Alerts);
-        AddPhoto(album, "照片丙" + u, file);
+        Assert.Contains("文件格式不正确！", AddPhoto(album, "照片丙" + u, $"c{u}.txt").Alerts);
+        AddPhoto(album, "照片丙" + u, "pics/" + file);
         Assert.True(Saved("xhfc/image/" + file));
         Assert.Equal($"文件已存在：[{file}]", AddPhoto(album, "照片丁" + u, file).Value("Label5"));
         var photos = b.Get("PhotoListPage.aspx?Title=" + Uri.EscapeDataString(album));
@@ -116,7 +118,8 @@ public class AlbumsHonoursActivitiesTests
     {
         var file = $"s{u}.png";
         Assert.Contains("无文件，请选择上传文件！", b.Click(b.Get("mirorel_xhfc_ryjltp_ht.aspx"), "Button1").Alerts);
-        AddHonourPicture(file);
+        Assert.Contains("文件格式不正确！", AddHonourPicture($"s{u}.txt").Alerts);
+        AddHonourPicture("pics/" + file);
         Assert.True(Saved("xhfc/image/" + file));
         Assert.Equal($"文件已存在：[{file}]", AddHonourPicture(file).Value("Label5"));
         Assert.Contains($"src=\"xhfc/image/{file}\"", b.Get("mirorel-xhfc-ryjltp.aspx").Html);

@@ -121,7 +121,8 @@ public class PublicAndAdminPagesTests
     public void CouncilPicturesPublishAndDelete()
     {
         var b = site.NewBrowser();
-        var page = Council(b, "c21.png", "c21.mht");
+        Assert.Contains("文件格式不正确！", Council(b, "c21.png", "c21.txt").Alerts);
+        var page = Council(b, "pics/c21.png", "docs/c21.mht");
         Assert.True(Saved("sy/cwlsh/image/c21.png") && Saved("sy/cwlsh/id/c21.mht"));
         Assert.Contains("src=\"sy/cwlsh/image/c21.png\"", b.Get("mirorel_sy.aspx").Html);
 
@@ -136,7 +137,9 @@ public class PublicAndAdminPagesTests
     {
         site.Sql("insert into xhfc_tpbdbt(title) values('幻灯相册22')");
         var b = site.NewBrowser();
-        var page = b.Click(b.Get("mirorel_sy_xhfc_ht.aspx"), "Button1", new() { ["DropDownList1"] = "幻灯相册22" }, new() { ["FileUpload1"] = ("s22.png", Bytes("png")) });
+        WebPage Slide(string file) => b.Click(b.Get("mirorel_sy_xhfc_ht.aspx"), "Button1", new() { ["DropDownList1"] = "幻灯相册22" }, new() { ["FileUpload1"] = (file, Bytes("png")) });
+        Assert.Contains("文件格式不正确！", Slide("s22.txt").Alerts);
+        var page = Slide("pics/s22.png");
         Assert.True(Saved("sy/xhfc/image/s22.png"));
         var home = b.Get("mirorel_sy.aspx").Html;
         Assert.Contains("'sy/xhfc/image/s22.png'", home);
