@@ -10,7 +10,7 @@ public partial class mirorel_xhtx2 : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        Label1.Text= Request.QueryString["time"];
+        Label1.Text= HttpUtility.HtmlEncode(Request.QueryString["time"]);
 
     }
     protected void SqlDataSource2_Selecting(object sender, SqlDataSourceSelectingEventArgs e)

@@ -11,12 +11,13 @@ using System.Data.SqlClient;
 
 public partial class mirorel_xhtx3 : System.Web.UI.Page
 {
-     private static string dizhi;
+     private string dizhi;
     protected void Page_Load(object sender, EventArgs e)
     {
         dizhi = Request.QueryString["nrdizhi"];
 
-        iframe1.Attributes.Add("src", dizhi);
+        if (dizhi != null && dizhi.StartsWith("xhtx/"))
+            iframe1.Attributes.Add("src", dizhi);
         string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
         SqlConnection myConnection = new SqlConnection(connectionString);
         myConnection.Open();
@@ -44,7 +45,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
         if (myreader.Read())
         {
             string t = myreader.GetValue(0).ToString();
-            Response.Redirect("mirorel-xhtx2.aspx?time=" +t);
+            Response.Redirect("mirorel-xhtx2.aspx?time=" +t, false);
         }
         myConnection.Close();
     }
@@ -85,7 +86,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
                 {
                     this.iframe1.Attributes.Add("src", myreader2.GetValue(0).ToString());
                     dizhi = myreader2.GetValue(0).ToString();
-                    Response.Redirect("mirorel-xhtx3.aspx?nrdizhi=" + dizhi);                
+                    Response.Redirect("mirorel-xhtx3.aspx?nrdizhi=" + dizhi, false);                
                     string connectionString3 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
                     SqlConnection myConnection3 = new SqlConnection(connectionString3);
                     myConnection3.Open();

@@ -14,7 +14,8 @@ public partial class mirorel_xshd1 : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         NewsContentKey = Request.QueryString["nr"];
-        iframe1.Attributes.Add("src", NewsContentKey);
+        if (NewsContentKey != null && NewsContentKey.StartsWith("xshd/"))
+            iframe1.Attributes.Add("src", NewsContentKey);
         string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
         SqlConnection thisConnection = new SqlConnection(connectionString);
         thisConnection.Open();   //打开 

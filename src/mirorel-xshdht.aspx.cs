@@ -61,7 +61,7 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
     }
     protected void Button3_Click(object sender, EventArgs e)
     {
-        if (TextBox1.Text == "" || FileUpload1.HasFile != true)
+        if (TextBox1.Text == "" || FileUpload1.HasFile != true || System.Convert.ToInt32(DropDownList3.SelectedItem.Text) > DateTime.DaysInMonth(System.Convert.ToInt32(DropDownList1.SelectedItem.Text), System.Convert.ToInt32(DropDownList2.SelectedItem.Text)))
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('请将内容补充完整！')", true);
 
@@ -110,7 +110,13 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
         con.Open();
         HttpPostedFile file = Request.Files[0];
         string[] a = file.FileName.Split(Convert.ToChar("\\"));
-        string title = a[a.Length - 1];
+        string title = System.IO.Path.GetFileName(a[a.Length - 1]);
+        if (title.Substring(title.LastIndexOf(".") + 1) != "mht")
+        {
+            con.Close();
+            ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
+            return;
+        }
 
         if (System.IO.File.Exists(Server.MapPath("xshd\\") + title))
         {
@@ -188,8 +194,8 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
             com.Parameters.AddWithValue("@title", TextBox1.Text);
             com.Parameters.AddWithValue("@date", b);
             com.Parameters.AddWithValue("@nr", a1);
-            com.ExecuteNonQuery();
-            con.Close();
+            try { com.ExecuteNonQuery(); }
+            finally { con.Close(); }
 
             file.SaveAs(Server.MapPath("xshd\\") + title);
 

@@ -64,13 +64,13 @@ public partial class mirorel_xshdht2 : System.Web.UI.Page
         if (File.Exists(Server.MapPath("") + "\\" + Label9.Text.ToString()))
         {
              File.Delete(Server.MapPath("") + "\\" + Label9.Text.ToString());
-             string str4 = Label9.Text;
-             string str5 = "delete from xshd_neirong where nr=@nr";
-             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(str5, thisConnection);
-             cmd.Parameters.AddWithValue("@nr", str4);
-             cmd.ExecuteNonQuery();
-             thisConnection.Close();
         }
+        string str4 = Label9.Text;
+        string str5 = "delete from xshd_neirong where nr=@nr";
+        System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(str5, thisConnection);
+        cmd.Parameters.AddWithValue("@nr", str4);
+        cmd.ExecuteNonQuery();
+        thisConnection.Close();
         Label1.Text = "";
         Label9.Text = "";
         Button3.Visible = true;

@@ -51,8 +51,8 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
         }
         t1 = DropDownList1.SelectedItem.Text;
         t2 = DropDownList2.SelectedItem.Text;
-        t3 = DropDownList2.SelectedItem.Text;
-        timeKey = t1 + "." + t2;
+        t3 = DropDownList3.SelectedItem.Text;
+        timeKey = t1 + "-" + t2;
         issueName = "样例期刊(第" + t3 + "期)";
         string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         using (SqlConnection myConnection = new SqlConnection(connectionString))
@@ -96,7 +96,7 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
         SqlConnection myConnection = new SqlConnection(connectionString);
         myConnection.Open();
         string path = this.File1.PostedFile.FileName;
-        string filename = path.Substring(path.LastIndexOf("\\") + 1);
+        string filename = System.IO.Path.GetFileName(path.Substring(path.LastIndexOf("\\") + 1));
         
         string ex = filename.Substring(filename.LastIndexOf(".") + 1);
       
@@ -123,12 +123,16 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
         {
             HttpPostedFile Upload = Request.Files[i + 1];
             string[] array = Upload.FileName.Split(Convert.ToChar("\\"));
-            string filen = array[array.Length - 1];
+            string filen = System.IO.Path.GetFileName(array[array.Length - 1]);
             
            
             if (System.IO.File.Exists(Server.MapPath("") + "\\xhtx\\" + filen))
             {
                 erro = erro + "[" + filen + "]";
+            }
+            else if (Upload.ContentLength != 0 && filen.Substring(filen.LastIndexOf(".") + 1) != "mht")
+            {
+                ClientScript.RegisterStartupScript(GetType(), "格式", "alert('文件格式不正确！')", true);
             }
             else
             {

@@ -53,7 +53,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         HttpPostedFile MyFile = Request.Files[0];
         string s = MyFile.FileName;
         string[] sArray = s.Split(Convert.ToChar("\\"));//以“\”分割filleupload1的值
-        string sname = sArray[sArray.Length - 1];//取分割的最后一部分
+        string sname = System.IO.Path.GetFileName(sArray[sArray.Length - 1]);//取分割的最后一部分
         if (yy == "")
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('无此记录，请重新选择时间！')", true);
@@ -63,6 +63,12 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         if (MyFile.ContentLength == 0)
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('请选择封面！')", true);
+            return;
+        }
+
+        if (Array.IndexOf(new string[] { "jpg", "jpeg", "gif", "bmp", "png" }, sname.Substring(sname.LastIndexOf(".") + 1).ToLower()) < 0)
+        {
+            ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
             return;
         }
 
@@ -90,6 +96,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             conn.Close();
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('修改成功！')", true);
         }
+        conn.Close();
 
 
 
@@ -147,8 +154,12 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             HttpPostedFile MyFile = Request.Files[i + 1];
             string s = MyFile.FileName;
             string[] sArray = s.Split(Convert.ToChar("\\"));//以“\”分割filleupload1的值
-            string sname = sArray[sArray.Length - 1];//取分割的最后一部分
-
+            string sname = System.IO.Path.GetFileName(sArray[sArray.Length - 1]);//取分割的最后一部分
+            if (MyFile.ContentLength != 0 && sname.Substring(sname.LastIndexOf(".") + 1) != "mht")
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "格式", "alert('文件格式不正确！')", true);
+                continue;
+            }
 
             //更新这条记录的链接和标题
             if (System.IO.File.Exists(Server.MapPath("") + "\\" + fffmm) && MyFile.ContentLength != 0)

@@ -41,6 +41,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Equal("xshd/" + doc, page.Src("iframe1"));
         Assert.Equal(title, page.Value("Label1"));
         Assert.EndsWith("/mirorel-xshd.aspx", b.Click(page, "Button1").Url.AbsolutePath);
+        Assert.Null(b.Get("mirorel-xshd1.aspx?nr=" + Uri.EscapeDataString("https://example.com/" + doc)).Src("iframe1"));
     }
 
     [Fact] // job 14
@@ -138,7 +139,8 @@ public class AlbumsHonoursActivitiesTests
         var admin = b.Get("mirorel-xshdht.aspx");
         Assert.Contains("请将内容补充完整！", b.Click(admin, "Button3", new() { ["TextBox1"] = "" }, Pic(doc)).Alerts);
         Assert.Contains("请将内容补充完整！", b.Click(admin, "Button3", new() { ["TextBox1"] = title }).Alerts);
-        Assert.Contains("上传成功!", AddActivity(title, doc).Alerts);
+        Assert.Contains("文件格式不正确！", AddActivity(title, $"gl{u}.txt").Alerts);
+        Assert.Contains("上传成功!", AddActivity(title, "docs/" + doc).Alerts);
         Assert.True(Saved("xshd/" + doc));
         var row = Assert.Single(site.Sql("select id, title, date from xshd_neirong where nr=@p0", "xshd/" + doc));
         Assert.Equal(new object[] { title, "2010-03-07" }, row[1..]);

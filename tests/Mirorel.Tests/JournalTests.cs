@@ -21,7 +21,7 @@ public class JournalTests
         var files = new Dictionary<string, (string, byte[])> { ["File1"] = (cover, Bytes("cover " + cover)) };
         for (var i = 0; i < articles.Length; i++)
         {
-            fields["TextBox" + (6 + i)] = "标题-" + articles[i];
+            fields["TextBox" + (6 + i)] = "标题-" + Path.GetFileName(articles[i]);
             files["File" + (2 + i)] = (articles[i], Bytes("article " + articles[i]));
         }
         return b.Click(page, "Button4", fields, files);
@@ -53,15 +53,17 @@ public class JournalTests
         Assert.Contains("此篇为最后一篇！", b.Click(second, "Button1").Alerts);
         Assert.EndsWith("mirorel-xhtx2.aspx?time=2031-3", b.Click(second, "Button2").Url.PathAndQuery);
         Assert.EndsWith("/mirorel-xhtx4.aspx", b.Click(second, "Button3").Url.AbsolutePath);
+        Assert.Null(b.Get("mirorel-xhtx3.aspx?nrdizhi=" + Uri.EscapeDataString("https://example.com/j12a.mht")).Src("iframe1"));
+        Assert.Contains("2031-3&lt;增刊&gt;", b.Get("mirorel-xhtx2.aspx?time=" + Uri.EscapeDataString("2031-3<增刊>")).Html);
     }
 
     [Fact]
     public void NewIssueSavesCoverAndArticles()
     {
         var b = site.NewBrowser();
-        Assert.Contains("上传成功！", NewIssue(b, "2032", "4", "320", "j32c.gif", "j32a.mht").Alerts);
-        Assert.Equal("cover j32c.gif", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j32c.gif")));
-        Assert.Equal("article j32a.mht", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j32a.mht")));
+        Assert.Contains("上传成功！", NewIssue(b, "2032", "4", "320", "pics/j32c.gif", "docs/j32a.mht").Alerts);
+        Assert.Equal("cover pics/j32c.gif", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j32c.gif")));
+        Assert.Equal("article docs/j32a.mht", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j32a.mht")));
         var issue = Assert.Single(site.Sql("select fmimage, name from xhtx_qkh where time='2032-4'"));
         Assert.Equal(new object[] { "xhtx/j32c.gif", "样例期刊(第320期)" }, issue);
         var article = Assert.Single(site.Sql("select no, title, nrdizhi from xhtx_qkml where time='2032-4'"));
@@ -75,8 +77,10 @@ public class JournalTests
 
         // j32a.mht is already there: this issue does not save it again
         NewIssue(b, "2032", "6", "321", "j32d.jpg", "j32a.mht");
-        Assert.Equal("article j32a.mht", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j32a.mht")));
+        Assert.Equal("article docs/j32a.mht", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j32a.mht")));
         Assert.Empty(site.Sql("select * from xhtx_qkml where time='2032-6'"));
+        Assert.Contains("文件格式不正确！", NewIssue(b, "2032", "7", "322", "j32e.jpg", "j32t.txt").Alerts);
+        Assert.Empty(site.Sql("select * from xhtx_qkml where time='2032-7'"));
     }
 
     [Fact]
@@ -96,13 +100,15 @@ public class JournalTests
         var noIssue = b.Click(page, "Button1", new() { ["DropDownList2"] = "9" }, new() { ["File1"] = ("j33n.jpg", Bytes("x")) });
         Assert.Contains("无此记录，请重新选择时间！", noIssue.Alerts);
 
-        Assert.Contains("修改成功！", b.Click(page, "Button1", null, new() { ["File1"] = ("j33n.jpg", Bytes("new cover")) }).Alerts);
+        Assert.Contains("文件格式不正确！", b.Click(page, "Button1", null, new() { ["File1"] = ("j33n.txt", Bytes("x")) }).Alerts);
+        Assert.Contains("修改成功！", b.Click(page, "Button1", null, new() { ["File1"] = ("pics/j33n.jpg", Bytes("new cover")) }).Alerts);
         Assert.Equal(new object[] { "xhtx/j33n.jpg", "样例期刊(第330期)" },
             Assert.Single(site.Sql("select fmimage, name from xhtx_qkh where time='2033-8'")));
         Assert.False(File.Exists(Path.Combine(site.Root, "xhtx", "j33c.jpg")));
         Assert.Equal("new cover", File.ReadAllText(Path.Combine(site.Root, "xhtx", "j33n.jpg")));
 
-        var changed = b.Click(page, "Button2", new() { ["TextBox2"] = "新标题33" }, new() { ["File3"] = ("j33x.mht", Bytes("new article")) });
+        Assert.Contains("文件格式不正确！", b.Click(page, "Button2", null, new() { ["File3"] = ("j33x.txt", Bytes("x")) }).Alerts);
+        var changed = b.Click(page, "Button2", new() { ["TextBox2"] = "新标题33" }, new() { ["File3"] = ("docs/j33x.mht", Bytes("new article")) });
         Assert.Contains("修改成功！", changed.Alerts);
         Assert.Equal(new[] { "0 标题-j33a.mht xhtx/j33a.mht", "1 新标题33 xhtx/j33x.mht" },
             site.Sql("select no, title, nrdizhi from xhtx_qkml where time='2033-8' order by no").Select(r => string.Join(" ", r)));
