@@ -58,11 +58,12 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (System.IO.File.Exists(Server.MapPath("fzjg/fy/") + fullfilename))
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件已存在！')", true);
+            conn.Close();
             return;
 
         }
@@ -116,7 +117,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         cmd1.ExecuteNonQuery();
         conn1.Close();
 
-
+        conn.Close();
         Response.Redirect("mirorel_fzjg_fy_ht.aspx");
 
         conn.Close();
@@ -143,7 +144,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (System.IO.File.Exists(Server.MapPath("fzjg/fy/") + fullfilename))
         {
@@ -178,6 +179,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         else
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件命名错误！')", true);
+            conn.Close();
             return;
         }
     }
@@ -203,7 +205,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (System.IO.File.Exists(Server.MapPath("fzjg/fy/") + fullfilename))
         {
@@ -238,6 +240,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         else
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件命名错误！')", true);
+            conn.Close();
             return;
         }
     }

@@ -51,10 +51,11 @@ public partial class mirorel_fzjg_yx_ht : System.Web.UI.Page
             System.Web.HttpPostedFile FilePath = Request.Files[1];
             string sourceStr = FilePath.FileName;
             string[] arr = sourceStr.Split(Convert.ToChar("\\"));
-            string FileName = arr[arr.Length - 1];
+            string FileName = Path.GetFileName(arr[arr.Length - 1]);
             if (File.Exists(Server.MapPath("fzjg/yx/") + FileName))
             {
                 ClientScript.RegisterStartupScript(GetType(), "提示", "alert('文件已存在！')", true);
+                thisConnection.Close();
                 return;
             }
             FilePath.SaveAs(Server.MapPath("fzjg/yx/") + FileName);
@@ -123,7 +124,7 @@ public partial class mirorel_fzjg_yx_ht : System.Web.UI.Page
             System.Web.HttpPostedFile FilePath = Request.Files[0];
             string sourceStr = FilePath.FileName;
             string[] arr = sourceStr.Split(Convert.ToChar("\\"));
-            string FileName = arr[arr.Length - 1];
+            string FileName = Path.GetFileName(arr[arr.Length - 1]);
             if (File.Exists(Server.MapPath("fzjg/yx/") + FileName))
             {
                 File.Delete(Server.MapPath("fzjg/yx/") + FileName);
@@ -146,6 +147,7 @@ public partial class mirorel_fzjg_yx_ht : System.Web.UI.Page
             else
             {
                 ClientScript.RegisterStartupScript(GetType(), "提示", "alert('文件命名错误！')", true);
+                thisConnection.Close();
                 return;
             }
             

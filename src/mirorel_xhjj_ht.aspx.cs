@@ -38,7 +38,7 @@ public partial class mirorel_xhjj_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (System.IO.File.Exists(Server.MapPath("xhjj/") + fullfilename))
         {
@@ -73,6 +73,7 @@ public partial class mirorel_xhjj_ht : System.Web.UI.Page
         else
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件命名错误！')", true);
+            conn.Close();
             return;
         }
     }

@@ -56,7 +56,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (System.IO.File.Exists(Server.MapPath("xhzc/") + fullfilename))
         {
@@ -92,6 +92,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
         else
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件命名错误！')", true);
+            conn.Close();
             return;
         }
     }
@@ -118,7 +119,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
         string strFilename = postedFile.FileName;
 
         string[] strArray = strFilename.Split(System.Convert.ToChar("\\"));
-        string fullfilename = strArray[strArray.Length - 1];
+        string fullfilename = System.IO.Path.GetFileName(strArray[strArray.Length - 1]);
 
         if (System.IO.File.Exists(Server.MapPath("xhzc/") + fullfilename))
         {
@@ -153,6 +154,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
         else
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件命名错误！')", true);
+            conn.Close();
             return;
         }
     }

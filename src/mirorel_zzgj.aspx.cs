@@ -12,7 +12,7 @@ public partial class mirorel_zzgj : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["id"] == null) return;
         string id = Session["id"].ToString();
         string idi = Session["idi"].ToString();
 

@@ -72,6 +72,7 @@ public class AssociationAndBranchTests
     {
         foreach (var n in new[] { "1", "2" })
             site.Sql("insert into zzgj values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)", $"i6a{n}.mht", $"i6b{n}.mht", $"i6构架{n}", $"时间{n}", $"地点{n}", $"下属{n}", $"时间i{n}", $"地点i{n}");
+        Assert.Null(site.NewBrowser().Get("mirorel_zzgj.aspx").Src("iframe1"));
         var list = b.Get("mirorel_zzgj_t.aspx");
         var page = b.PostBack(list, list.RowTarget("i6构架1"));
         Assert.EndsWith("/mirorel_zzgj.aspx", page.Url.AbsolutePath);
@@ -106,7 +107,7 @@ public class AssociationAndBranchTests
         Assert.Contains("文件命名错误！", b.Click(page, button, null, new() { [upload] = ("i6wrong.mht", Doc) }).Alerts);
         Assert.Contains("文件格式不正确！", b.Click(page, button, null, new() { [upload] = (name + ".doc", Doc) }).Alerts);
         var doc = Encoding.UTF8.GetBytes("i6 new " + name);
-        Assert.Contains("文件更新成功！", b.Click(page, button, fields, new() { [upload] = (name + ".mht", doc) }).Alerts);
+        Assert.Contains("文件更新成功！", b.Click(page, button, fields, new() { [upload] = ("docs/" + name + ".mht", doc) }).Alerts);
         Assert.Equal(doc, File.ReadAllBytes(Path.Combine(site.Root, dir + name + ".mht")));
         Assert.Single(site.Sql($"select * from {table} where name=@p0 and dizhi=@p1", name, dir + name + ".mht"));
     }
@@ -144,7 +145,7 @@ public class AssociationAndBranchTests
     WebPage AddList(string br, string no, string place, string file = null) =>
         b.Click(b.Get($"mirorel_fzjg_{br}_ht.aspx"), "Button1",
             new() { ["TextBox2"] = no, ["DropDownList1"] = "2030", ["DropDownList2"] = "3", ["DropDownList3"] = no[^1..], ["TextBox4"] = place },
-            file == "" ? null : new() { ["FileUpload2"] = (file ?? $"i6{br}{no}.mht", Doc) });
+            file == "" ? null : new() { ["FileUpload2"] = (file ?? $"docs/i6{br}{no}.mht", Doc) });
 
     /// <summary>The index of the grid row whose cell is text, -1 if none.</summary>
     static int Row(WebPage page, string text) =>
