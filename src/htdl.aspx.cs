@@ -29,7 +29,8 @@ public partial class mirorel_htdl : System.Web.UI.Page
         {
             if (TextBox2.Text == dr.GetValue(0).ToString())
             {
-                Response.Redirect("mirorel_sy_tztg_ht.aspx");
+                FormsAuthentication.SetAuthCookie(TextBox1.Text, false);
+                Response.Redirect("mirorel_sy_tztg_ht.aspx", false);
             }
             else
             {

@@ -30,16 +30,17 @@ public partial class mirorel_sy : System.Web.UI.Page
             DataSourceSelectArguments arg = new DataSourceSelectArguments();
             DataView dv = (DataView)SqlDataSource5.Select(arg);
             int i = dv.Table.Rows.Count;
-            FirstImageId = dv.Table.Rows[0]["ImageId"].ToString();
-            LastImageName = dv.Table.Rows[0]["ImageName"].ToString();
+            if (i == 0) return;
+            FirstImageId = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[0]["ImageId"].ToString());
+            LastImageName = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[0]["ImageName"].ToString());
             this.pics = "'" + FirstImageId + "'";
             this.texts = "'" + LastImageName + "'";
             this.links = "'PhotoListPage.aspx?Title=" + LastImageName + "'";
             for (int j =1; j < i; j++)
             {
 
-            LoopImageId = dv.Table.Rows[j]["ImageId"].ToString();
-            LoopImageName = dv.Table.Rows[j]["ImageName"].ToString();
+            LoopImageId = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[j]["ImageId"].ToString());
+            LoopImageName = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[j]["ImageName"].ToString());
             this.pics = this.pics + " + '|' + '" + LoopImageId + "'";
             this.texts = this.texts + " + '|' + '" + LoopImageName + "'";
             this.links = this.links + " + '|' + 'PhotoListPage.aspx?Title=" + LoopImageName + "'";

@@ -10,6 +10,7 @@ public partial class mirorel_sy_kpzs_dj : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["id"] == null) return;
         string url = "sy/kpzs/" + Session["id"].ToString();
         qwe.Attributes["src"] = url;
         TextBox1.Attributes["value"] = Session["title"].ToString();

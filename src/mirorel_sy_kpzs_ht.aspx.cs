@@ -27,7 +27,7 @@ public partial class mirorel_sy_kpzs_ht : System.Web.UI.Page
             return;
         }
 
-        string filename = FileUpload1.PostedFile.FileName.Substring(FileUpload1.PostedFile.FileName.LastIndexOf("\\")+1);
+        string filename = System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName.Substring(FileUpload1.PostedFile.FileName.LastIndexOf("\\")+1));
         if (System.IO.File.Exists(Server.MapPath("./sy/kpzs") + "\\" + filename))
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件已存在，请重新上传！')", true);
@@ -49,8 +49,8 @@ public partial class mirorel_sy_kpzs_ht : System.Web.UI.Page
         sqlcom.Parameters.AddWithValue("@time", time);
         sqlcom.Parameters.AddWithValue("@title", title);
         sqlcom.Parameters.AddWithValue("@ly", dd);
-        sqlcom.ExecuteNonQuery();
-        con.Close();
+        try { sqlcom.ExecuteNonQuery(); }
+        finally { con.Close(); }
         Response.Redirect("mirorel_sy_kpzs_ht.aspx");
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)

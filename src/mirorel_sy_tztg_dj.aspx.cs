@@ -12,6 +12,7 @@ public partial class mirorel_sy_tztg_dj : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["id"] == null) return;
         string mlu = "sy/tztg/" + Session["id"].ToString();
 
         

@@ -11,6 +11,7 @@ public partial class mirorel_sy_xhxw_dj : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["id"] == null) return;
         qwe.Attributes["src"] = "sy/xhxw/" + Session["id"].ToString();
         TextBox1.Attributes["value"] = Session["title"].ToString();
         TextBox2.Attributes["value"] = Session["time"].ToString();

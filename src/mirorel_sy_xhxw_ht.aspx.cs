@@ -32,7 +32,7 @@ public partial class mirorel_sy_xhxw_ht : System.Web.UI.Page
         }
 
         //文件名
-        string file = FileUpload1.PostedFile.FileName.Substring(FileUpload1.PostedFile.FileName.LastIndexOf("\\") + 1);
+        string file = System.IO.Path.GetFileName(FileUpload1.PostedFile.FileName.Substring(FileUpload1.PostedFile.FileName.LastIndexOf("\\") + 1));
 
         //检验是否存在同名文件
         if (System.IO.File.Exists(Server.MapPath("./sy/xhxw") + "\\" + file))
@@ -55,8 +55,8 @@ public partial class mirorel_sy_xhxw_ht : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@time", time);
         cmd.Parameters.AddWithValue("@title", title);
         cmd.Parameters.AddWithValue("@ly", ly);
-        cmd.ExecuteNonQuery();
-        conn.Close();
+        try { cmd.ExecuteNonQuery(); }
+        finally { conn.Close(); }
         Response.Redirect("mirorel_sy_xhxw_ht.aspx");
     }
 

@@ -22,9 +22,15 @@ public partial class mirorel_mmgl : System.Web.UI.Page
             string constr = System.Configuration.ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
             SqlConnection con = new SqlConnection(constr);
             con.Open();
-            string sql = "delete from htgl where name='管理员'";
+            string sql = "delete from htgl where name='管理员' and mm=@old";
             SqlCommand com = new SqlCommand(sql, con);
-            com.ExecuteNonQuery();
+            com.Parameters.AddWithValue("@old", TextBox1.Text);
+            if (com.ExecuteNonQuery() == 0)
+            {
+                con.Close();
+                ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('密码更新失败！')", true);
+                return;
+            }
             con.Close();
 
 

@@ -40,11 +40,12 @@ public class PublicAndAdminPagesTests
             for (var i = 1; i <= 2; i++) Publish(b, k, $"h{k}{i}.mht", $"首页{k}{i}", $"2099-01-0{i}");
         Council(b, "h1.png", "h1.mht");
         Council(b, "h2.png", "h2.mht");
-        site.Sql("insert into sy_xhfc(ImageName, ImageId) values('首页相册1', 'sy/xhfc/image/h1.png'), ('首页相册2', 'sy/xhfc/image/h2.png')");
+        site.Sql("insert into sy_xhfc(ImageName, ImageId) values('首页相册1', 'sy/xhfc/image/h1.png'), ('首页相册2', 'sy/xhfc/image/h2.png'), ('首页''相册3', 'sy/xhfc/image/h3.png')");
         var home = b.Get("mirorel_sy.aspx");
         foreach (var s in new[] { "'sy/xhfc/image/h1.png'", "'sy/xhfc/image/h2.png'", "'PhotoListPage.aspx?Title=首页相册2'", "'首页相册1'",
             "首页tztg1", "首页xhxw1", "首页kpzs1", "mirorel_sy_tztg_more.aspx", "mirorel_sy_xhxw_more.aspx", "mirorel_sy_kpzs_more.aspx" })
             Assert.Contains(s, home.Html);
+        Assert.DoesNotContain("首页'相册3", home.Html);
         foreach (var k in new[] { "tztg", "xhxw", "kpzs" }) Reads(b, home, k, $"h{k}2.mht", $"首页{k}2", "2099-01-02");
 
         var picture = Regex.Match(home.Html, @"<input[^>]*src=""sy/cwlsh/image/h2.png""[^>]*>").Value;
@@ -83,16 +84,18 @@ public class PublicAndAdminPagesTests
     {
         var b = site.NewBrowser();
         var page = b.Get("mmgl.aspx");
-        WebPage Change(string a, string c) => b.Click(page, "Button1", new() { ["TextBox2"] = a, ["TextBox3"] = c });
+        WebPage Change(string old, string a, string c) => b.Click(page, "Button1", new() { ["TextBox1"] = old, ["TextBox2"] = a, ["TextBox3"] = c });
         WebPage Login(string pw) => b.Click(b.Get("htdl.aspx"), "Button1", new() { ["TextBox1"] = "管理员", ["TextBox2"] = pw });
-        Assert.Contains("密码更新失败！", Change("new17", "other17").Alerts);
+        Assert.Contains("密码更新失败！", Change("mirorel", "new17", "other17").Alerts);
+        Assert.Contains("密码更新失败！", Change("wrong17", "new17", "new17").Alerts);
+        Assert.EndsWith("/mirorel_sy_tztg_ht.aspx", Login("mirorel").Url.AbsolutePath);
         try
         {
-            Assert.Contains("密码更新成功！", Change("new17", "new17").Alerts);
+            Assert.Contains("密码更新成功！", Change("mirorel", "new17", "new17").Alerts);
             Assert.Contains("密码错误！", Login("mirorel").Alerts);
             Assert.EndsWith("/mirorel_sy_tztg_ht.aspx", Login("new17").Url.AbsolutePath);
         }
-        finally { Change("mirorel", "mirorel"); }
+        finally { Change("new17", "mirorel", "mirorel"); }
         Assert.EndsWith("/mirorel_sy_tztg_ht.aspx", Login("mirorel").Url.AbsolutePath);
     }
 
@@ -102,7 +105,7 @@ public class PublicAndAdminPagesTests
         var (file, title) = ($"p{k}.mht", $"发布{k}");
         Assert.Contains("请选择文件！", b.Click(b.Get($"mirorel_sy_{k}_ht.aspx"), "Button1").Alerts);
         Assert.Contains("文件格式不正确！", Publish(b, k, $"p{k}.txt", title, "2026-04-01").Alerts);
-        var page = Publish(b, k, file, title, "2026-04-01");
+        var page = Publish(b, k, "docs/" + file, title, "2026-04-01");
         Assert.True(Saved($"sy/{k}/{file}"));
         Assert.Contains("文件已存在，请重新上传！", Publish(b, k, file, title, "2026-04-01").Alerts);
         Assert.Contains(title, b.Get($"mirorel_sy_{k}_more.aspx").Html);

@@ -79,7 +79,13 @@ public sealed class Site : IDisposable
         File.WriteAllText(Path.Combine(Root, path), text);
     }
 
-    public Browser NewBrowser() => new Browser(BaseUrl);
+    /// <summary>A browser logged in with the starting admin account.</summary>
+    public Browser NewBrowser()
+    {
+        var b = new Browser(BaseUrl);
+        b.Click(b.Get("htdl.aspx"), "Button1", new() { ["TextBox1"] = "管理员", ["TextBox2"] = "mirorel" });
+        return b;
+    }
 
     public void Dispose()
     {
