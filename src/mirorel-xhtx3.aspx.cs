@@ -18,7 +18,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
 
         if (dizhi != null && dizhi.StartsWith("xhtx/"))
             iframe1.Attributes.Add("src", dizhi);
-        string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection myConnection = new SqlConnection(connectionString);
         myConnection.Open();
         string strSql = "select title from xhtx_qkml where nrdizhi=@nrdizhi";
@@ -35,7 +35,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection myConnection = new SqlConnection(connectionString);
         myConnection.Open();
         string strSql = "select time from xhtx_qkml where nrdizhi=@nrdizhi";
@@ -51,7 +51,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection myConnection = new SqlConnection(connectionString);
         myConnection.Open();
         string strSql = "select time from xhtx_qkml where nrdizhi=@nrdizhi";
@@ -60,7 +60,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
         SqlDataReader myreader = myCommand.ExecuteReader();
         if (myreader.Read())
         {
-            string connectionString1 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+            string connectionString1 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
             SqlConnection myConnection1 = new SqlConnection(connectionString1);
             myConnection1.Open();
             string strSql1 = "select no from xhtx_qkml where time=@time and nrdizhi=@nrdizhi";
@@ -74,7 +74,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
                int no1=Convert.ToInt32(no);
                 no1=no1+1;
                 no=Convert.ToString(no1);
-                string connectionString2 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+                string connectionString2 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
                 SqlConnection myConnection2 = new SqlConnection(connectionString2);
                 myConnection2.Open();
                 string strSql2 = "select nrdizhi from xhtx_qkml where no=@no and time=@time";
@@ -87,7 +87,7 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
                     this.iframe1.Attributes.Add("src", myreader2.GetValue(0).ToString());
                     dizhi = myreader2.GetValue(0).ToString();
                     Response.Redirect("mirorel-xhtx3.aspx?nrdizhi=" + dizhi, false);                
-                    string connectionString3 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+                    string connectionString3 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
                     SqlConnection myConnection3 = new SqlConnection(connectionString3);
                     myConnection3.Open();
                     string strSql3 = "select title from xhtx_qkml where nrdizhi=@nrdizhi";

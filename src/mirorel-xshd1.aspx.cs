@@ -16,7 +16,7 @@ public partial class mirorel_xshd1 : System.Web.UI.Page
         NewsContentKey = Request.QueryString["nr"];
         if (NewsContentKey != null && NewsContentKey.StartsWith("xshd/"))
             iframe1.Attributes.Add("src", NewsContentKey);
-        string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection thisConnection = new SqlConnection(connectionString);
         thisConnection.Open();   //打开 
         string SQLCommand;

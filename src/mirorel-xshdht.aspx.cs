@@ -105,7 +105,7 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
             return;
         }
         string c = "文件已存在：";
-        string constr = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string constr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection con = new SqlConnection(constr);
         con.Open();
         HttpPostedFile file = Request.Files[0];

@@ -23,7 +23,7 @@ public partial class mirorel_xshdht2 : System.Web.UI.Page
     {
         Label1.Text = "";
         Label9.Text = "";
-        string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection thisConnection = new SqlConnection(connectionString);
         thisConnection.Open();   //打开 
         string SQLCommand;
@@ -57,7 +57,7 @@ public partial class mirorel_xshdht2 : System.Web.UI.Page
             ClientScript.RegisterStartupScript(GetType(), "提示", "alert('请重新选择标题！')", true);
             return;
         }
-        string connectionString = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection thisConnection = new SqlConnection(connectionString);
         thisConnection.Open(); 
        

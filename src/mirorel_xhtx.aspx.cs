@@ -16,7 +16,7 @@ public partial class mirorel_xhtx : System.Web.UI.Page
     {
        FmImage= Request.QueryString["fmimage"];
         ImageButton1.ImageUrl = FmImage;
-        string conStr = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string conStr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection con = new SqlConnection(conStr);
         con.Open();
         string sql = "select time from xhtx_qkh where fmimage=@fmimage";

@@ -35,7 +35,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         string yy = "", fffmm = "";
-        string connstr = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connstr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn = new SqlConnection(connstr);
         conn.Open();
         string cmdstr = "select * from xhtx_qkh where time=@time";
@@ -109,7 +109,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         string yy = "", fffmm = "";
-        string connstr = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connstr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn = new SqlConnection(connstr);
         conn.Open();
         string cmdstr = "select * from xhtx_qkml where time=@time";
@@ -137,7 +137,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             fffmm = "";
 
 
-            string connstr6 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+            string connstr6 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
             SqlConnection conn6 = new SqlConnection(connstr6);
             conn6.Open();
             string cmdstr8 = "select nrdizhi from xhtx_qkml where no=@no and time=@time";
@@ -168,7 +168,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
                 System.IO.File.Delete(Server.MapPath("") + "\\" + fffmm);
                 MyFile.SaveAs(Server.MapPath("xhtx") + "\\" + sname);
 
-                string connstr1 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+                string connstr1 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
                 SqlConnection conn1 = new SqlConnection(connstr1);
                 conn1.Open();
 
@@ -203,7 +203,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     }
     protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
     {
-        string connstr2 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connstr2 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn2 = new SqlConnection(connstr2);
         conn2.Open();
         string cmdstr4 = "select * from xhtx_qkh where time=@time";
@@ -220,7 +220,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         TextBox[] b = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
         for (int i = 0; i < 10; i++)
         {
-            string connstr3 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+            string connstr3 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
             SqlConnection conn3 = new SqlConnection(connstr3);
             conn3.Open();
             string cmdstr1 = "select * from xhtx_qkml where time=@time And no=@no";
@@ -245,7 +245,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     {
         TextBox[] a = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
 
-        string connstr2 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+        string connstr2 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn2 = new SqlConnection(connstr2);
         conn2.Open();
         string cmdstr4 = "select * from xhtx_qkh where time=@time";
@@ -260,7 +260,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
 
         for (int i = 0; i < 10; i++)
         {
-            string connstr3 = ConfigurationManager.ConnectionStrings["MirorelConnectionString"].ConnectionString;
+            string connstr3 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
             SqlConnection conn3 = new SqlConnection(connstr3);
             conn3.Open();
             string cmdstr1 = "select * from xhtx_qkml where time=@time And no=@no";
