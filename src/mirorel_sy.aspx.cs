@@ -14,13 +14,10 @@ public partial class mirorel_sy : System.Web.UI.Page
     public string pics = "''";
     public string links = "''";
     public string texts = "''";
-    public string PicSource = "''";
-    public string LastImageName = "''";
+    public string FirstImageName = "''";
     public string LoopImageId = "''";
     public string LoopImageName = "''";
     public string FirstImageId = "''";
-    public string NoteText = "''";
-    public string FooterText = "''";
      protected void Page_Load(object sender, EventArgs e)
     {
 
@@ -32,10 +29,10 @@ public partial class mirorel_sy : System.Web.UI.Page
             int i = dv.Table.Rows.Count;
             if (i == 0) return;
             FirstImageId = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[0]["ImageId"].ToString());
-            LastImageName = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[0]["ImageName"].ToString());
+            FirstImageName = HttpUtility.JavaScriptStringEncode(dv.Table.Rows[0]["ImageName"].ToString());
             this.pics = "'" + FirstImageId + "'";
-            this.texts = "'" + LastImageName + "'";
-            this.links = "'PhotoListPage.aspx?Title=" + LastImageName + "'";
+            this.texts = "'" + FirstImageName + "'";
+            this.links = "'PhotoListPage.aspx?Title=" + FirstImageName + "'";
             for (int j =1; j < i; j++)
             {
 

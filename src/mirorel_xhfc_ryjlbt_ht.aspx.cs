@@ -16,22 +16,22 @@ public partial class mirorel_xhfc_ryjlbt_ht : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string str;
-        string a;
-        a = TextBox1.Text;
-        str = "上传成功：";
+        string message;
+        string title;
+        title = TextBox1.Text;
+        message = "上传成功：";
 
         string constr = System.Configuration.ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection con = new SqlConnection(constr);
         con.Open();
 
-        str = str + "[" + a + "]";
+        message = message + "[" + title + "]";
         Label2.Visible = true;
-        Label2.Text = str;
+        Label2.Text = message;
 
         string sql = "insert into xhfc_ryjlbt(title) values(@title)";
         SqlCommand com = new SqlCommand(sql, con);
-        com.Parameters.AddWithValue("@title", a);
+        com.Parameters.AddWithValue("@title", title);
         try { com.ExecuteNonQuery(); }
         finally { con.Close(); }
         Response.Redirect("mirorel_xhfc_ryjlbt_ht.aspx");

@@ -16,10 +16,10 @@ public partial class mirorel_xhfc_tpbdbt_ht : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string str;
-        string a;
-        a = TextBox1.Text;
-        str = "文件上传成功：";
+        string message;
+        string title;
+        title = TextBox1.Text;
+        message = "文件上传成功：";
 
         string constr = System.Configuration.ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection con = new SqlConnection(constr);
@@ -27,13 +27,13 @@ public partial class mirorel_xhfc_tpbdbt_ht : System.Web.UI.Page
 
        
 
-        str = str + "[" + a + "]";
+        message = message + "[" + title + "]";
         Label5.Visible = true;
-        Label5.Text = str;
+        Label5.Text = message;
 
         string sql = "insert into xhfc_tpbdbt(title) values(@title)";
         SqlCommand com = new SqlCommand(sql, con);
-        com.Parameters.AddWithValue("@title", a);
+        com.Parameters.AddWithValue("@title", title);
         try { com.ExecuteNonQuery(); }
         finally { con.Close(); }
 
