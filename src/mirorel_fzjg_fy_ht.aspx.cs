@@ -16,7 +16,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        System.Collections.ArrayList list = new System.Collections.ArrayList();
+        ArrayList list = new ArrayList();
 
         DateTime dt = DateTime.Now;
 
@@ -24,7 +24,6 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         {
             list.Add(i);
         }
-        System.Collections.ArrayList list1 = new System.Collections.ArrayList();
 
 
         if (!IsPostBack)
@@ -32,8 +31,6 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
             DropDownList1.DataSource = list;
             DropDownList1.DataBind();
             DropDownList1.SelectedValue = dt.Year.ToString();
-
-            int year = int.Parse(DropDownList1.SelectedValue);
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -71,14 +68,14 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
         {
             postedFile.SaveAs(Server.MapPath("fzjg/fy/") + fullfilename);
 
-            string name1 = "fzjg/fy/" + fullfilename;
+            string dizhi = "fzjg/fy/" + fullfilename;
 
             String stateString = "insert into fzjg_fy(jieshu,time,didian,dizhi) values(@jieshu,@time,@didian,@dizhi)";
             SqlCommand scom = new SqlCommand(stateString, conn);
             scom.Parameters.AddWithValue("@jieshu", "第" + TextBox2.Text + "届");
             scom.Parameters.AddWithValue("@time", DropDownList1.Text + "年" + DropDownList2.Text + "月" + DropDownList3.Text + "日");
             scom.Parameters.AddWithValue("@didian", TextBox4.Text);
-            scom.Parameters.AddWithValue("@dizhi", name1);
+            scom.Parameters.AddWithValue("@dizhi", dizhi);
             scom.ExecuteNonQuery();
 
             conn.Close();
@@ -90,7 +87,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
     }
     protected void GridView1_RowDeleting(object sender, GridViewDeleteEventArgs e)
     {
-        string id = GridView1.DataKeys[e.RowIndex][0].ToString();
+        string jieshu = GridView1.DataKeys[e.RowIndex][0].ToString();
 
         String strConn = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn = new SqlConnection(strConn);
@@ -98,7 +95,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
 
         string commandString = "select dizhi from fzjg_fy where jieshu=@jieshu";
         SqlCommand cmd = new SqlCommand(commandString, conn);
-        cmd.Parameters.AddWithValue("@jieshu", id);
+        cmd.Parameters.AddWithValue("@jieshu", jieshu);
 
         SqlDataReader dr = cmd.ExecuteReader();
         if (dr.Read())
@@ -113,7 +110,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
 
         string commandString1 = "delete from fzjg_fy where jieshu=@jieshu";
         SqlCommand cmd1 = new SqlCommand(commandString1, conn1);
-        cmd1.Parameters.AddWithValue("@jieshu", id);
+        cmd1.Parameters.AddWithValue("@jieshu", jieshu);
         cmd1.ExecuteNonQuery();
         conn1.Close();
 
@@ -151,12 +148,12 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
             System.IO.File.Delete(Server.MapPath("fzjg/fy/") + fullfilename);
             postedFile.SaveAs(Server.MapPath("fzjg/fy/") + fullfilename);
 
-            string name1 = "fzjg/fy/" + fullfilename;
+            string dizhi = "fzjg/fy/" + fullfilename;
 
             String commandString = "delete from fzjg_wd where dizhi=@dizhi";
 
             SqlCommand cmd = new SqlCommand(commandString, conn);
-            cmd.Parameters.AddWithValue("@dizhi", name1);
+            cmd.Parameters.AddWithValue("@dizhi", dizhi);
 
             cmd.ExecuteNonQuery();
 
@@ -167,7 +164,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
 
             String stateString = "insert into fzjg_wd(name,dizhi) values('fy_gzzz',@dizhi)";
             SqlCommand scom = new SqlCommand(stateString, conn);
-            scom.Parameters.AddWithValue("@dizhi", name1);
+            scom.Parameters.AddWithValue("@dizhi", dizhi);
             scom.ExecuteNonQuery();
 
             conn.Close();
@@ -212,12 +209,12 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
             System.IO.File.Delete(Server.MapPath("fzjg/fy/") + fullfilename);
             postedFile.SaveAs(Server.MapPath("fzjg/fy/") + fullfilename);
 
-            string name1 = "fzjg/fy/" + fullfilename;
+            string dizhi = "fzjg/fy/" + fullfilename;
 
             String commandString = "delete from fzjg_wd where dizhi=@dizhi";
 
             SqlCommand cmd = new SqlCommand(commandString, conn);
-            cmd.Parameters.AddWithValue("@dizhi", name1);
+            cmd.Parameters.AddWithValue("@dizhi", dizhi);
 
             cmd.ExecuteNonQuery();
 
@@ -228,7 +225,7 @@ public partial class mirorel_fzjg_fy_ht : System.Web.UI.Page
 
             String stateString = "insert into fzjg_wd(name,dizhi) values('fy_zjjs',@dizhi)";
             SqlCommand scom = new SqlCommand(stateString, conn);
-            scom.Parameters.AddWithValue("@dizhi", name1);
+            scom.Parameters.AddWithValue("@dizhi", dizhi);
             scom.ExecuteNonQuery();
 
             conn.Close();

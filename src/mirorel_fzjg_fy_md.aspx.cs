@@ -25,7 +25,7 @@ public partial class mirorel_fzjg_fy_md : System.Web.UI.Page
             SqlDataReader rd4 = cmd4.ExecuteReader();
             if (rd4.Read())
             {
-                string smax = rd4.GetValue(0).ToString();
+                string seed = rd4.GetValue(0).ToString();
 
                 string connstr2 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
                 SqlConnection conn2 = new SqlConnection(connstr2);
@@ -33,7 +33,7 @@ public partial class mirorel_fzjg_fy_md : System.Web.UI.Page
 
                 string cmdstr2 = "select * from fzjg_fy where seed=@seed";
                 SqlCommand cmd2 = new SqlCommand(cmdstr2, conn2);
-                cmd2.Parameters.AddWithValue("@seed", smax);
+                cmd2.Parameters.AddWithValue("@seed", seed);
                 SqlDataReader rd2 = cmd2.ExecuteReader();
                 if (rd2.Read())
                 {
@@ -82,13 +82,13 @@ public partial class mirorel_fzjg_fy_md : System.Web.UI.Page
         Button btn = (Button)sender;
         GridViewRow row = (GridViewRow)btn.Parent.Parent;//取父对象的父对象 
 
-        string id = GridView1.DataKeys[row.RowIndex].Value.ToString();
+        string dizhi = GridView1.DataKeys[row.RowIndex].Value.ToString();
 
-        MemberFrame.Attributes.Add("src",id);
+        MemberFrame.Attributes.Add("src",dizhi);
 
         string cmdstr = "select * from fzjg_fy where dizhi=@dizhi";
         SqlCommand cmd = new SqlCommand(cmdstr, conn1);
-        cmd.Parameters.AddWithValue("@dizhi", id);
+        cmd.Parameters.AddWithValue("@dizhi", dizhi);
         SqlDataReader rd = cmd.ExecuteReader();
         if (rd.Read())
         {

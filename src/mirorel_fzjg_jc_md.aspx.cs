@@ -26,7 +26,7 @@ public partial class mirorel_fzjg_jc_md : System.Web.UI.Page
             SqlDataReader dr1 = com1.ExecuteReader();
             if (dr1.Read())
             {
-                String ss = dr1.GetValue(0).ToString();
+                String seed = dr1.GetValue(0).ToString();
 
                 string constr5 = System.Configuration.ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
                 SqlConnection con5 = new SqlConnection(constr5);
@@ -34,7 +34,7 @@ public partial class mirorel_fzjg_jc_md : System.Web.UI.Page
 
                 string sql5 = "select * from fzjg_jc where seed=@seed";
                 SqlCommand com5 = new SqlCommand(sql5, con5);
-                com5.Parameters.AddWithValue("@seed", ss);
+                com5.Parameters.AddWithValue("@seed", seed);
                 SqlDataReader dr5 = com5.ExecuteReader();
                 if (dr5.Read())
                 {
@@ -77,14 +77,14 @@ public partial class mirorel_fzjg_jc_md : System.Web.UI.Page
         //得到发出命令的button
         Button btn = sender as Button;
         GridViewRow row = btn.Parent.Parent as GridViewRow;
-        string s1 = GridView1.DataKeys[row.RowIndex].Value.ToString();
+        string dizhi = GridView1.DataKeys[row.RowIndex].Value.ToString();
         //显示图片
-        my.Attributes.Add("src", s1);
+        my.Attributes.Add("src", dizhi);
 
 
         string sql1 = "select * from fzjg_jc where dizhi=@dizhi";
         SqlCommand com1 = new SqlCommand(sql1, con);
-        com1.Parameters.AddWithValue("@dizhi", s1);
+        com1.Parameters.AddWithValue("@dizhi", dizhi);
         SqlDataReader dr1 = com1.ExecuteReader();
         if (dr1.Read())
         {

@@ -48,8 +48,8 @@ public partial class mirorel_fzjg_yaox_ht : System.Web.UI.Page
             SqlConnection thisConnection = new SqlConnection(connectionString);
             thisConnection.Open();   //打开          
 
-            System.Web.HttpPostedFile FilePath = Request.Files[1];
-            string sourceStr = FilePath.FileName;
+            HttpPostedFile postedFile = Request.Files[1];
+            string sourceStr = postedFile.FileName;
             string[] arr = sourceStr.Split(Convert.ToChar("\\"));
             string FileName = Path.GetFileName(arr[arr.Length - 1]);
             if (File.Exists(Server.MapPath("fzjg/yaox/") + FileName))
@@ -58,7 +58,7 @@ public partial class mirorel_fzjg_yaox_ht : System.Web.UI.Page
                 thisConnection.Close();
                 return;
             }
-            FilePath.SaveAs(Server.MapPath("fzjg/yaox/") + FileName);
+            postedFile.SaveAs(Server.MapPath("fzjg/yaox/") + FileName);
             string dizhi = "fzjg/yaox/" + FileName;
 
             string add = "insert into fzjg_yaox(jieshu,time,didian,dizhi) values(@jieshu,@time,@didian,@dizhi)";
@@ -121,23 +121,23 @@ public partial class mirorel_fzjg_yaox_ht : System.Web.UI.Page
             SqlConnection thisConnection = new SqlConnection(connectionString);
             thisConnection.Open();   //打开          
 
-            System.Web.HttpPostedFile FilePath = Request.Files[0];
-            string sourceStr = FilePath.FileName;
+            HttpPostedFile postedFile = Request.Files[0];
+            string sourceStr = postedFile.FileName;
             string[] arr = sourceStr.Split(Convert.ToChar("\\"));
             string FileName = Path.GetFileName(arr[arr.Length - 1]);
             if (File.Exists(Server.MapPath("fzjg/yaox/") + FileName))
             {
                 File.Delete(Server.MapPath("fzjg/yaox/") + FileName);
-                FilePath.SaveAs(Server.MapPath("fzjg/yaox/") + FileName);
+                postedFile.SaveAs(Server.MapPath("fzjg/yaox/") + FileName);
                 string dizhi = "fzjg/yaox/" + FileName;
                 string delete = "delete from fzjg_wd where dizhi=@dizhi";
-                System.Data.SqlClient.SqlCommand cmd2 = new System.Data.SqlClient.SqlCommand(delete, thisConnection);
+                SqlCommand cmd2 = new SqlCommand(delete, thisConnection);
                 cmd2.Parameters.AddWithValue("@dizhi", dizhi);
                 cmd2.ExecuteNonQuery();
                 thisConnection.Close();
                 thisConnection.Open();   //打开             
                 string str3 = "insert into fzjg_wd(name,dizhi) values('yaox_gzzz',@dizhi)";
-                System.Data.SqlClient.SqlCommand cmd3 = new System.Data.SqlClient.SqlCommand(str3, thisConnection);
+                SqlCommand cmd3 = new SqlCommand(str3, thisConnection);
                 cmd3.Parameters.AddWithValue("@dizhi", dizhi);
                 cmd3.ExecuteNonQuery();
                 thisConnection.Close();

@@ -45,12 +45,12 @@ public partial class mirorel_xhjj_ht : System.Web.UI.Page
             System.IO.File.Delete(Server.MapPath("xhjj/") + fullfilename);
             postedFile.SaveAs(Server.MapPath("xhjj/") + fullfilename);
 
-            string name1 = "xhjj/" + fullfilename;
+            string dizhi = "xhjj/" + fullfilename;
 
             String commandString = "delete from xhjj_wd where dizhi=@dizhi";
 
             SqlCommand cmd = new SqlCommand(commandString, conn);
-            cmd.Parameters.AddWithValue("@dizhi", name1);
+            cmd.Parameters.AddWithValue("@dizhi", dizhi);
 
             cmd.ExecuteNonQuery();
 
@@ -61,7 +61,7 @@ public partial class mirorel_xhjj_ht : System.Web.UI.Page
 
             String stateString = "insert into xhjj_wd(name,dizhi) values('xhjj',@dizhi)";
             SqlCommand scom = new SqlCommand(stateString, conn);
-            scom.Parameters.AddWithValue("@dizhi", name1);
+            scom.Parameters.AddWithValue("@dizhi", dizhi);
             scom.ExecuteNonQuery();
 
             conn.Close();

@@ -14,7 +14,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        System.Collections.ArrayList list = new System.Collections.ArrayList();
+        ArrayList list = new ArrayList();
 
         DateTime dt = DateTime.Now;
 
@@ -22,7 +22,6 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
         {
             list.Add(i);
         }
-        System.Collections.ArrayList list1 = new System.Collections.ArrayList();
 
 
         if (!IsPostBack)
@@ -30,8 +29,6 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
             DropDownList1.DataSource = list;
             DropDownList1.DataBind();
             DropDownList1.SelectedValue = dt.Year.ToString();
-
-            int year = int.Parse(DropDownList1.SelectedValue);
         }
     }
     protected void Button3_Click(object sender, EventArgs e)
@@ -63,12 +60,12 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
             System.IO.File.Delete(Server.MapPath("xhzc/") + fullfilename);
             postedFile.SaveAs(Server.MapPath("xhzc/") + fullfilename);
 
-            string name1 = "xhzc/" + fullfilename;
+            string dizhi = "xhzc/" + fullfilename;
 
             String commandString = "delete from xhzc_wd where dizhi=@dizhi";
 
             SqlCommand cmd = new SqlCommand(commandString, conn);
-            cmd.Parameters.AddWithValue("@dizhi", name1);
+            cmd.Parameters.AddWithValue("@dizhi", dizhi);
 
             cmd.ExecuteNonQuery();
 
@@ -80,7 +77,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
             String stateString = "insert into xhzc_wd(name,time,dizhi) values('xhzc',@time,@dizhi)";
             SqlCommand scom = new SqlCommand(stateString, conn);
             scom.Parameters.AddWithValue("@time", DropDownList1.Text + "年" + DropDownList2.Text + "月" + DropDownList3.Text + "日");
-            scom.Parameters.AddWithValue("@dizhi", name1);
+            scom.Parameters.AddWithValue("@dizhi", dizhi);
             scom.ExecuteNonQuery();
 
             conn.Close();
@@ -126,12 +123,12 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
             System.IO.File.Delete(Server.MapPath("xhzc/") + fullfilename);
             postedFile.SaveAs(Server.MapPath("xhzc/") + fullfilename);
 
-            string name1 = "xhzc/" + fullfilename;
+            string dizhi = "xhzc/" + fullfilename;
 
             String commandString = "delete from xhzc_wd where dizhi=@dizhi";
 
             SqlCommand cmd = new SqlCommand(commandString, conn);
-            cmd.Parameters.AddWithValue("@dizhi", name1);
+            cmd.Parameters.AddWithValue("@dizhi", dizhi);
 
             cmd.ExecuteNonQuery();
 
@@ -142,7 +139,7 @@ public partial class mirorel_xhzc_ht : System.Web.UI.Page
 
             String stateString = "insert into xhzc_wd(name,dizhi) values('lssz',@dizhi)";
             SqlCommand scom = new SqlCommand(stateString, conn);
-            scom.Parameters.AddWithValue("@dizhi", name1);
+            scom.Parameters.AddWithValue("@dizhi", dizhi);
             scom.ExecuteNonQuery();
 
             conn.Close();
