@@ -44,8 +44,8 @@ public partial class mirorel_xhtx3 : System.Web.UI.Page
         SqlDataReader myreader = myCommand.ExecuteReader();
         if (myreader.Read())
         {
-            string t = myreader.GetValue(0).ToString();
-            Response.Redirect("mirorel-xhtx2.aspx?time=" +t, false);
+            string time = myreader.GetValue(0).ToString();
+            Response.Redirect("mirorel-xhtx2.aspx?time=" +time, false);
         }
         myConnection.Close();
     }

@@ -31,10 +31,9 @@ public partial class mirorel_xhtx : System.Web.UI.Page
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
-            string b = ImageButton1.ImageUrl.ToString();
-             string s = Label1.Text.ToString();
+             string time = Label1.Text;
            
-            Response.Redirect("mirorel-xhtx2.aspx?time=" + s + "");
+            Response.Redirect("mirorel-xhtx2.aspx?time=" + time);
     }
     protected void Button1_Click(object sender, EventArgs e)
     {

@@ -13,9 +13,9 @@ using System.Data.SqlClient;
 
 public partial class mirorel_xhtx_ht : System.Web.UI.Page
 {
-    private string t1 = "";
-    private string t2 = "";
-    private string t3 = "";
+    private string year = "";
+    private string month = "";
+    private string number = "";
     private string timeKey = "";
     private string coverImage = "";
     private string issueName = "";
@@ -24,7 +24,7 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
     {
 
         ArrayList al = new ArrayList();
-        DateTime s = DateTime.Now;
+        DateTime now = DateTime.Now;
 
         for (int i = 2009; i <= 2100; i++)
         {
@@ -35,8 +35,7 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
             this.DropDownList1.DataSource = al;
 
             this.DropDownList1.DataBind();
-            this.DropDownList1.SelectedValue = s.Year.ToString();
-            int year = int.Parse(DropDownList1.SelectedValue);
+            this.DropDownList1.SelectedValue = now.Year.ToString();
         }
         ArrayList al1 = new ArrayList();
         for (int i = 1; i <= 400; i++)
@@ -47,13 +46,12 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
         {
             this.DropDownList3.DataSource = al1;
             this.DropDownList3.DataBind();
-            int year = int.Parse(DropDownList3.SelectedValue);
         }
-        t1 = DropDownList1.SelectedItem.Text;
-        t2 = DropDownList2.SelectedItem.Text;
-        t3 = DropDownList3.SelectedItem.Text;
-        timeKey = t1 + "-" + t2;
-        issueName = "样例期刊(第" + t3 + "期)";
+        year = DropDownList1.SelectedItem.Text;
+        month = DropDownList2.SelectedItem.Text;
+        number = DropDownList3.SelectedItem.Text;
+        timeKey = year + "-" + month;
+        issueName = "样例期刊(第" + number + "期)";
         string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         using (SqlConnection myConnection = new SqlConnection(connectionString))
         {
@@ -88,9 +86,9 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
     protected void Button4_Click(object sender, EventArgs e)
     {
        
-        t1 = DropDownList1.SelectedItem.Text;
-        t2 = DropDownList2.SelectedItem.Text;
-        t3 = DropDownList3.SelectedItem.Text;
+        year = DropDownList1.SelectedItem.Text;
+        month = DropDownList2.SelectedItem.Text;
+        number = DropDownList3.SelectedItem.Text;
        
         string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection myConnection = new SqlConnection(connectionString);
@@ -107,15 +105,15 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
             string strSql = "insert into xhtx_qkh(time,fmimage,name) values(@time,@fmimage,@name)";
            
             SqlCommand myCommand = new SqlCommand(strSql, myConnection);
-            myCommand.Parameters.AddWithValue("@time", t1 + "-" + t2);
+            myCommand.Parameters.AddWithValue("@time", year + "-" + month);
             myCommand.Parameters.AddWithValue("@fmimage", "xhtx/" + filename);
-            myCommand.Parameters.AddWithValue("@name", "样例期刊(第" + t3 + "期)");
+            myCommand.Parameters.AddWithValue("@name", "样例期刊(第" + number + "期)");
 
             myCommand.ExecuteNonQuery();
         }
         TextBox[] text = { TextBox6, TextBox7, TextBox8, TextBox9, TextBox10,TextBox11,TextBox12,TextBox13,TextBox14,TextBox15 };
-        t1 = DropDownList1.SelectedItem.Text;
-        t2 = DropDownList2.SelectedItem.Text;
+        year = DropDownList1.SelectedItem.Text;
+        month = DropDownList2.SelectedItem.Text;
         string erro = "文件已存在：";
         string success = "文件上传成功：";
 
@@ -146,7 +144,7 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
                     string strSql = "insert into xhtx_qkml(time,no,nrdizhi,title) values(@time,@no,@nrdizhi,@title)";
                     
                     SqlCommand myCommand = new SqlCommand(strSql, myConnection);
-                    myCommand.Parameters.AddWithValue("@time", t1 + "-" + t2);
+                    myCommand.Parameters.AddWithValue("@time", year + "-" + month);
                     myCommand.Parameters.AddWithValue("@no", i.ToString());
                     myCommand.Parameters.AddWithValue("@nrdizhi", "xhtx/" + filen);
                     myCommand.Parameters.AddWithValue("@title", text[i].Text);
@@ -162,12 +160,12 @@ public partial class mirorel_xhtx_ht : System.Web.UI.Page
     }
     protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
     {
-        t1 = DropDownList1.SelectedItem.Text;
-        t2 = DropDownList2.SelectedItem.Text;
+        year = DropDownList1.SelectedItem.Text;
+        month = DropDownList2.SelectedItem.Text;
 
 
 
-        timeKey = t1 + "-" + t2;
+        timeKey = year + "-" + month;
         string connectionString = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         using (SqlConnection myConnection = new SqlConnection(connectionString))
         {

@@ -34,7 +34,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string yy = "", fffmm = "";
+        string time = "", oldFile = "";
         string connstr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn = new SqlConnection(connstr);
         conn.Open();
@@ -44,8 +44,8 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         SqlDataReader rd = cmd.ExecuteReader();
         if (rd.Read())
         {
-            yy = rd.GetValue(0).ToString();
-            fffmm = rd.GetValue(1).ToString();
+            time = rd.GetValue(0).ToString();
+            oldFile = rd.GetValue(1).ToString();
         }
         conn.Close();
 
@@ -54,7 +54,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         string s = MyFile.FileName;
         string[] sArray = s.Split(Convert.ToChar("\\"));//以“\”分割filleupload1的值
         string sname = System.IO.Path.GetFileName(sArray[sArray.Length - 1]);//取分割的最后一部分
-        if (yy == "")
+        if (time == "")
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('无此记录，请重新选择时间！')", true);
             return;
@@ -77,14 +77,14 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         //更新这条记录的封面
 
         conn.Open();
-        if (System.IO.File.Exists(Server.MapPath("") + "\\" + fffmm))
+        if (System.IO.File.Exists(Server.MapPath("") + "\\" + oldFile))
         {
-            System.IO.File.Delete(Server.MapPath("") + "\\" + fffmm);
+            System.IO.File.Delete(Server.MapPath("") + "\\" + oldFile);
             MyFile.SaveAs(Server.MapPath("") + "\\xhtx\\" + sname);
 
             string cmdstr6 = "delete from xhtx_qkh where time=@time";
             SqlCommand cmd6 = new SqlCommand(cmdstr6, conn);
-            cmd6.Parameters.AddWithValue("@time", yy);
+            cmd6.Parameters.AddWithValue("@time", time);
             cmd6.ExecuteNonQuery();
 
             string cmdstr2 = "insert into xhtx_qkh(time,fmimage,name) values(@time,@fmimage,@name)";
@@ -108,7 +108,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        string yy = "", fffmm = "";
+        string time = "", oldFile = "";
         string connstr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn = new SqlConnection(connstr);
         conn.Open();
@@ -118,15 +118,15 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         SqlDataReader rd = cmd.ExecuteReader();
         if (rd.Read())
         {
-            yy = rd.GetValue(0).ToString();
+            time = rd.GetValue(0).ToString();
         }
         conn.Close();
 
-        if (yy == "")
+        if (time == "")
         {
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('无此记录，请重新选择时间！')", true);
         }
-        TextBox[] a = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
+        TextBox[] titles = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
 
 
 
@@ -134,7 +134,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
 
         for (int i = 0; i < 10; i++)
         {
-            fffmm = "";
+            oldFile = "";
 
 
             string connstr6 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
@@ -147,7 +147,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             SqlDataReader rd8 = cmd8.ExecuteReader();
             if (rd8.Read())
             {
-                fffmm = rd8.GetValue(0).ToString();
+                oldFile = rd8.GetValue(0).ToString();
             }
             conn6.Close();
 
@@ -162,10 +162,10 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             }
 
             //更新这条记录的链接和标题
-            if (System.IO.File.Exists(Server.MapPath("") + "\\" + fffmm) && MyFile.ContentLength != 0)
+            if (System.IO.File.Exists(Server.MapPath("") + "\\" + oldFile) && MyFile.ContentLength != 0)
             {
 
-                System.IO.File.Delete(Server.MapPath("") + "\\" + fffmm);
+                System.IO.File.Delete(Server.MapPath("") + "\\" + oldFile);
                 MyFile.SaveAs(Server.MapPath("xhtx") + "\\" + sname);
 
                 string connstr1 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
@@ -175,7 +175,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
 
                 string cmdstr6 = "delete from xhtx_qkml where time=@time and no=@no";
                 SqlCommand cmd6 = new SqlCommand(cmdstr6, conn1);
-                cmd6.Parameters.AddWithValue("@time", yy);
+                cmd6.Parameters.AddWithValue("@time", time);
                 cmd6.Parameters.AddWithValue("@no", i.ToString());
                 cmd6.ExecuteNonQuery();
 
@@ -185,7 +185,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
                 cmd2.Parameters.AddWithValue("@time", DropDownList1.Text + "-" + DropDownList2.Text);
                 cmd2.Parameters.AddWithValue("@no", i.ToString());
                 cmd2.Parameters.AddWithValue("@nrdizhi", "xhtx/" + sname);
-                cmd2.Parameters.AddWithValue("@title", a[i].Text);
+                cmd2.Parameters.AddWithValue("@title", titles[i].Text);
                 cmd2.ExecuteNonQuery();
                 conn1.Close();
 
@@ -217,7 +217,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
         conn2.Close();
 
 
-        TextBox[] b = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
+        TextBox[] titles = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
         for (int i = 0; i < 10; i++)
         {
             string connstr3 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
@@ -230,11 +230,11 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             SqlDataReader rd1 = cmd1.ExecuteReader();
             if (rd1.Read())
             {
-                b[i].Text = rd1.GetValue(2).ToString();
+                titles[i].Text = rd1.GetValue(2).ToString();
             }
             else
             {
-                b[i].Text = "";
+                titles[i].Text = "";
             }
 
             conn3.Close();
@@ -243,7 +243,7 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        TextBox[] a = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
+        TextBox[] titles = new TextBox[] { TextBox1, TextBox2, TextBox3, TextBox4, TextBox5, TextBox6, TextBox7, TextBox8, TextBox9, TextBox10 };
 
         string connstr2 = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection conn2 = new SqlConnection(connstr2);
@@ -270,11 +270,11 @@ public partial class mirorel_xhtx_htxg : System.Web.UI.Page
             SqlDataReader rd1 = cmd1.ExecuteReader();
             if (rd1.Read())
             {
-                a[i].Text = rd1.GetValue(2).ToString();
+                titles[i].Text = rd1.GetValue(2).ToString();
             }
             else
             {
-                a[i].Text = "";
+                titles[i].Text = "";
             }
 
             conn3.Close();
