@@ -17,41 +17,38 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
         DateTime dt = DateTime.Now;
 
         int i;
-        string ss;
-        ArrayList t = new ArrayList();
-        ss = dt.Year.ToString();
-        for (i = 2009; i <= System.Convert.ToInt32(ss); i++)
+        ArrayList years = new ArrayList();
+        for (i = 2009; i <= dt.Year; i++)
         {
-            t.Add(i);
+            years.Add(i);
         }
 
-        ArrayList t1 = new ArrayList();
+        ArrayList months = new ArrayList();
         for (i = 1; i <= 12; i++)
         {
-            t1.Add(i);
+            months.Add(i);
         }
 
-        ArrayList t2 = new ArrayList();
+        ArrayList days = new ArrayList();
         for (i = 1; i <= 31; i++)
         {
-            t2.Add(i);
+            days.Add(i);
         }
 
         if (!IsPostBack)
         {
 
-            DropDownList1.DataSource = t;
+            DropDownList1.DataSource = years;
             DropDownList1.DataBind();
             DropDownList1.SelectedValue = dt.Year.ToString();
 
-            DropDownList2.DataSource = t1;
+            DropDownList2.DataSource = months;
             DropDownList2.DataBind();
             DropDownList2.SelectedValue = dt.Month.ToString();
 
-            DropDownList3.DataSource = t2;
+            DropDownList3.DataSource = days;
             DropDownList3.DataBind();
 
-            int.Parse(this.DropDownList1.SelectedValue);
 
         }
     }
@@ -68,99 +65,93 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
             DateTime dt1 = DateTime.Now;
 
             int k;
-            string ss2;
-            ArrayList s = new ArrayList();
-            ss2 = dt1.Year.ToString();
-            for (k = 2009; k <= System.Convert.ToInt32(ss2); k++)
+            ArrayList years = new ArrayList();
+            for (k = 2009; k <= dt1.Year; k++)
             {
-                s.Add(k);
+                years.Add(k);
             }
 
-            ArrayList s1 = new ArrayList();
+            ArrayList months = new ArrayList();
             for (k = 1; k <= 12; k++)
             {
-                s1.Add(k);
+                months.Add(k);
             }
 
-            ArrayList s2 = new ArrayList();
+            ArrayList days = new ArrayList();
             for (k = 1; k <= 31; k++)
             {
-                s2.Add(k);
+                days.Add(k);
             }
 
-            DropDownList1.DataSource = s;
+            DropDownList1.DataSource = years;
             DropDownList1.DataBind();
             DropDownList1.SelectedValue = dt1.Year.ToString();
 
-            DropDownList2.DataSource = s1;
+            DropDownList2.DataSource = months;
             DropDownList2.DataBind();
             DropDownList2.SelectedValue = dt1.Month.ToString();
 
-            DropDownList3.DataSource = s2;
+            DropDownList3.DataSource = days;
             DropDownList3.DataBind();
 
-            int.Parse(this.DropDownList1.SelectedValue);
             TextBox1.Text = "";
 
             return;
         }
-        string c = "文件已存在：";
+        string message = "文件已存在：";
         string constr = ConfigurationManager.ConnectionStrings["mirorelConnectionString"].ConnectionString;
         SqlConnection con = new SqlConnection(constr);
         con.Open();
         HttpPostedFile file = Request.Files[0];
         string[] a = file.FileName.Split(Convert.ToChar("\\"));
-        string title = System.IO.Path.GetFileName(a[a.Length - 1]);
-        if (title.Substring(title.LastIndexOf(".") + 1) != "mht")
+        string fileName = System.IO.Path.GetFileName(a[a.Length - 1]);
+        if (fileName.Substring(fileName.LastIndexOf(".") + 1) != "mht")
         {
             con.Close();
             ClientScript.RegisterStartupScript(this.GetType(), "提示", "alert('文件格式不正确！')", true);
             return;
         }
 
-        if (System.IO.File.Exists(Server.MapPath("xshd\\") + title))
+        if (System.IO.File.Exists(Server.MapPath("xshd\\") + fileName))
         {
             con.Close();
-            c = c + "[" + title + "]";
-            Label7.Text = c;
+            message = message + "[" + fileName + "]";
+            Label7.Text = message;
             Label7.Visible = true;
             TextBox1.Text = "";
 
             DateTime dt1 = DateTime.Now;
 
             int k;
-            string ss2;
-            ArrayList s = new ArrayList();
-            ss2 = dt1.Year.ToString();
-            for (k = 2009; k <= System.Convert.ToInt32(ss2); k++)
+            ArrayList years = new ArrayList();
+            for (k = 2009; k <= dt1.Year; k++)
             {
-                s.Add(k);
+                years.Add(k);
             }
 
-            ArrayList s1 = new ArrayList();
+            ArrayList months = new ArrayList();
             for (k = 1; k <= 12; k++)
             {
-                s1.Add(k);
+                months.Add(k);
             }
 
-            ArrayList s2 = new ArrayList();
+            ArrayList days = new ArrayList();
             for (k = 1; k <= 31; k++)
             {
-                s2.Add(k);
+                days.Add(k);
             }
 
-            DropDownList1.DataSource = s;
+            DropDownList1.DataSource = years;
             DropDownList1.DataBind();
             DropDownList1.SelectedValue = dt1.Year.ToString();
 
-            DropDownList2.DataSource = s1;
+            DropDownList2.DataSource = months;
             DropDownList2.DataBind();
             DropDownList2.SelectedValue = dt1.Month.ToString();
 
-            DropDownList3.DataSource = s2;
+            DropDownList3.DataSource = days;
             DropDownList3.DataBind();
 
-            int.Parse(this.DropDownList1.SelectedValue);
 
         }
         else
@@ -185,19 +176,19 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
             {
                 day = DropDownList3.SelectedItem.Text;
             }
-            string a1 = "xshd/" + title;
-            string b = DropDownList1.SelectedItem.Text + "-" + month + "-" + day;
+            string nr = "xshd/" + fileName;
+            string date = DropDownList1.SelectedItem.Text + "-" + month + "-" + day;
 
             string sql = "insert into xshd_neirong(title,date,nr) values(@title,@date,@nr)";
 
             SqlCommand com = new SqlCommand(sql, con);
             com.Parameters.AddWithValue("@title", TextBox1.Text);
-            com.Parameters.AddWithValue("@date", b);
-            com.Parameters.AddWithValue("@nr", a1);
+            com.Parameters.AddWithValue("@date", date);
+            com.Parameters.AddWithValue("@nr", nr);
             try { com.ExecuteNonQuery(); }
             finally { con.Close(); }
 
-            file.SaveAs(Server.MapPath("xshd\\") + title);
+            file.SaveAs(Server.MapPath("xshd\\") + fileName);
 
 
             TextBox1.Text = "";
@@ -207,38 +198,35 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
             DateTime dt1 = DateTime.Now;
 
             int k;
-            string ss2;
-            ArrayList s = new ArrayList();
-            ss2 = dt1.Year.ToString();
-            for (k = 2009; k <= System.Convert.ToInt32(ss2); k++)
+            ArrayList years = new ArrayList();
+            for (k = 2009; k <= dt1.Year; k++)
             {
-                s.Add(k);
+                years.Add(k);
             }
 
-            ArrayList s1 = new ArrayList();
+            ArrayList months = new ArrayList();
             for (k = 1; k <= 12; k++)
             {
-                s1.Add(k);
+                months.Add(k);
             }
 
-            ArrayList s2 = new ArrayList();
+            ArrayList days = new ArrayList();
             for (k = 1; k <= 31; k++)
             {
-                s2.Add(k);
+                days.Add(k);
             }
 
-            DropDownList1.DataSource = s;
+            DropDownList1.DataSource = years;
             DropDownList1.DataBind();
             DropDownList1.SelectedValue = dt1.Year.ToString();
 
-            DropDownList2.DataSource = s1;
+            DropDownList2.DataSource = months;
             DropDownList2.DataBind();
             DropDownList2.SelectedValue = dt1.Month.ToString();
 
-            DropDownList3.DataSource = s2;
+            DropDownList3.DataSource = days;
             DropDownList3.DataBind();
 
-            int.Parse(this.DropDownList1.SelectedValue);
         }
     }
     protected void Button1_Click(object sender, EventArgs e)

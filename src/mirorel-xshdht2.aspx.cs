@@ -61,14 +61,14 @@ public partial class mirorel_xshdht2 : System.Web.UI.Page
         SqlConnection thisConnection = new SqlConnection(connectionString);
         thisConnection.Open(); 
        
-        if (File.Exists(Server.MapPath("") + "\\" + Label9.Text.ToString()))
+        if (File.Exists(Server.MapPath("") + "\\" + Label9.Text))
         {
-             File.Delete(Server.MapPath("") + "\\" + Label9.Text.ToString());
+             File.Delete(Server.MapPath("") + "\\" + Label9.Text);
         }
-        string str4 = Label9.Text;
-        string str5 = "delete from xshd_neirong where nr=@nr";
-        System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(str5, thisConnection);
-        cmd.Parameters.AddWithValue("@nr", str4);
+        string nr = Label9.Text;
+        string sql = "delete from xshd_neirong where nr=@nr";
+        SqlCommand cmd = new SqlCommand(sql, thisConnection);
+        cmd.Parameters.AddWithValue("@nr", nr);
         cmd.ExecuteNonQuery();
         thisConnection.Close();
         Label1.Text = "";
