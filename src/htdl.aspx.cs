@@ -23,7 +23,7 @@ public partial class mirorel_htdl : System.Web.UI.Page
         con.Open();
         string sql = "select mm from htgl where name=@name";
         SqlCommand com = new SqlCommand(sql, con);
-        com.Parameters.AddWithValue("@name", TextBox1.Text.ToString());
+        com.Parameters.AddWithValue("@name", TextBox1.Text);
         SqlDataReader dr = com.ExecuteReader();
         if (dr.Read())
         {

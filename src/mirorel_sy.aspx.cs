@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using System.Web.UI;
 
 using System.Data.SqlClient;
 public partial class mirorel_sy : System.Web.UI.Page
