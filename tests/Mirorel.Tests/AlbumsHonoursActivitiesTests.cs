@@ -30,7 +30,7 @@ public class AlbumsHonoursActivitiesTests
     WebPage AddActivity(string title, string file) => b.Click(b.Get("mirorel-xshdht.aspx"), "Button3",
         new() { ["TextBox1"] = title, ["DropDownList1"] = "2010", ["DropDownList2"] = "3", ["DropDownList3"] = "7" }, Pic(file));
 
-    [Fact] // job 13
+    [Fact]
     public void ActivityListOpensEachDocumentWithItsTitle()
     {
         string title = "学术活动" + u, doc = $"hd{u}.mht";
@@ -44,7 +44,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Null(b.Get("mirorel-xshd1.aspx?nr=" + Uri.EscapeDataString("https://example.com/" + doc)).Src("iframe1"));
     }
 
-    [Fact] // job 14
+    [Fact]
     public void AlbumListOpensOnlyThatAlbumsPhotos()
     {
         string album = "2031 相册甲" + u, other = "相册乙" + u;
@@ -61,7 +61,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains("相册&lt;丁&gt;", b.Get("PhotoListPage.aspx?Title=" + Uri.EscapeDataString("相册<丁>")).Html);
     }
 
-    [Fact] // job 15
+    [Fact]
     public void HonoursPageShowsPicturesAndOpensTitlesAndAllPictures()
     {
         string title = "荣誉称号" + u, src = $"src=\"xhfc/image/r{u}.png\"";
@@ -77,7 +77,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains(src, all.Html);
     }
 
-    [Fact] // job 23
+    [Fact]
     public void AlbumTitleIsListedAndOfferedToPhotos()
     {
         var title = "相册标题" + u;
@@ -85,7 +85,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains($"<option value=\"{title}\">{title}</option>", b.Get("ImageLinkAdminPage.aspx").Html);
     }
 
-    [Fact] // job 24
+    [Fact]
     public void AlbumPhotoIsSavedShownAndDeleted()
     {
         string album = "相册丙" + u, file = $"c{u}.png";
@@ -106,7 +106,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Empty(site.Sql("select * from xhfc_tpbdtp where imageId=@p0", "xhfc/image/" + file));
     }
 
-    [Fact] // job 25
+    [Fact]
     public void HonourTitleIsListedAndShown()
     {
         var title = "荣誉标题" + u;
@@ -114,7 +114,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Contains($"<td>{title}</td>", b.Get("mirorel_xhfc_ryjl_more.aspx").Html);
     }
 
-    [Fact] // job 26
+    [Fact]
     public void HonourPictureIsUploadedShownAndDeleted()
     {
         var file = $"s{u}.png";
@@ -132,7 +132,7 @@ public class AlbumsHonoursActivitiesTests
         Assert.Empty(site.Sql("select * from xhfc_ryjltp where Image=@p0", "xhfc/image/" + file));
     }
 
-    [Fact] // job 34
+    [Fact]
     public void ActivityIsSavedThenDeletedWithItsFile()
     {
         string title = "活动管理" + u, doc = $"gl{u}.mht";

@@ -13,10 +13,10 @@ public class AssociationAndBranchTests
 
     static readonly byte[] Doc = Encoding.UTF8.GetBytes("MIME-Version: 1.0\r\n\r\ni6");
 
-    [Fact] // job 6
+    [Fact]
     public void IntroShowsItsDocument() => Assert.Equal("xhjj/xhjj.mht", b.Get("mirorel_xhjj.aspx").Src("my"));
 
-    [Fact] // job 7
+    [Fact]
     public void CharterShowsItsDocumentAndDate()
     {
         site.Sql("update xhzc_wd set time='2029年2月3日' where name='xhzc'");
@@ -25,10 +25,10 @@ public class AssociationAndBranchTests
         Assert.Equal("2029年2月3日", page.Value("TextBox1"));
     }
 
-    [Fact] // job 8
+    [Fact]
     public void HistoryShowsItsDocument() => Assert.Equal("xhzc/lssz.mht", b.Get("HistorySettingsPage.aspx").Src("DutyFrame"));
 
-    [Fact] // job 9
+    [Fact]
     public void BranchDutyPagesShowTheirDocuments()
     {
         site.Sql("insert into fzjg_wd(name,dizhi) values('jc_gzzz','fzjg/jc/jc_gzzz.mht')");
@@ -38,7 +38,7 @@ public class AssociationAndBranchTests
         Assert.Equal("fzjg/fy/fy_zjjs.mht", b.Get("mirorel_fzjg_fy_zjjs.aspx").Src("my"));
     }
 
-    [Fact] // job 10
+    [Fact]
     public void MemberListsOpenOnTheNewestSessionAndShowAnother()
     {
         MemberList("fy", "MemberFrame", "妇幼", true);
@@ -67,7 +67,7 @@ public class AssociationAndBranchTests
         }
     }
 
-    [Fact] // job 11
+    [Fact]
     public void OrganisationStructureOpensARowAndSwitches()
     {
         foreach (var n in new[] { "1", "2" })
@@ -89,10 +89,10 @@ public class AssociationAndBranchTests
         }
     }
 
-    [Fact] // job 27
+    [Fact]
     public void IntroIsReplaced() => Replace("mirorel_xhjj_ht.aspx", "Button3", "FileUpload1", "xhjj/", "xhjj", "xhjj_wd");
 
-    [Fact] // job 28
+    [Fact]
     public void CharterWithItsDateAndHistoryAreReplaced()
     {
         Replace("mirorel_xhzc_ht.aspx", "Button3", "FileUpload1", "xhzc/", "xhzc", "xhzc_wd", new() { ["DropDownList1"] = "2031", ["DropDownList2"] = "7", ["DropDownList3"] = "8" });
@@ -112,13 +112,13 @@ public class AssociationAndBranchTests
         Assert.Single(site.Sql($"select * from {table} where name=@p0 and dizhi=@p1", name, dir + name + ".mht"));
     }
 
-    [Fact] // job 29
+    [Fact]
     public void YaoxAdmin() => BranchAdmin("yaox");
 
-    [Fact] // job 30
+    [Fact]
     public void YxAdmin() => BranchAdmin("yx");
 
-    [Fact] // job 31
+    [Fact]
     public void FyAdminWithExpertIntroduction()
     {
         BranchAdmin("fy");
