@@ -49,7 +49,6 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
             DropDownList3.DataSource = days;
             DropDownList3.DataBind();
 
-
         }
     }
     protected void Button2_Click(object sender, EventArgs e)
@@ -151,7 +150,6 @@ public partial class mirorel_xshdht1 : System.Web.UI.Page
 
             DropDownList3.DataSource = days;
             DropDownList3.DataBind();
-
 
         }
         else

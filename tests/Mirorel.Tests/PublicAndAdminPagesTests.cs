@@ -84,7 +84,7 @@ public class PublicAndAdminPagesTests
     {
         var b = site.NewBrowser();
         var page = b.Get("mmgl.aspx");
-        WebPage Change(string old, string a, string c) => b.Click(page, "Button1", new() { ["TextBox1"] = old, ["TextBox2"] = a, ["TextBox3"] = c });
+        WebPage Change(string old, string password, string again) => b.Click(page, "Button1", new() { ["TextBox1"] = old, ["TextBox2"] = password, ["TextBox3"] = again });
         WebPage Login(string pw) => b.Click(b.Get("htdl.aspx"), "Button1", new() { ["TextBox1"] = "管理员", ["TextBox2"] = pw });
         Assert.Contains("密码更新失败！", Change("mirorel", "new17", "other17").Alerts);
         Assert.Contains("密码更新失败！", Change("wrong17", "new17", "new17").Alerts);
